@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Label_Message : MonoBehaviour {
+
+    public UILabel Label_This;
+
+    public void SetLabelMessage( string GetStringData)
+    {
+        // Concatenating with string.Empty turns a null argument into an empty label.
+        Label_This.text =string.Empty + GetStringData;
+    }
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+using System.Collections;
+
+public class UI_TEXT_Ingame : MonoBehaviour 
+{
+	public UILabel Label_TEXT; 
+	public Vector3 PosThis;
+	
+
+	/// <summary>
+	/// Concatenating with an empty string turns a null argument into an empty label rather than
+	/// null.
+	/// </summary>
+	void SetUI_Text(string Data_Text)
+	{
+		Label_TEXT.text = string.Empty + Data_Text;
+	}
+
+	void SetPOS(Vector3 Pos)
+	{
+
+		Debug.Log ("position_ob : " + Pos);
+
+		// Maps a world position to the same screen spot under the NGUI camera, through viewport
+		// coordinates.
+		Vector3 POS_UI1 = EffectManager_GamePlay.instance.Worldcam.WorldToViewportPoint(Pos);
+		transform.position = EffectManager_GamePlay.instance.UIcam.ViewportToWorldPoint(POS_UI1);
+
+		PosThis = EffectManager_GamePlay.instance.UIcam.ViewportToWorldPoint(POS_UI1);
+
+		StartCoroutine("WaitFrame");
+
+		Debug.Log ("position_ui : " + POS_UI1);
+	}
+
+	IEnumerator  WaitFrame()
+	{
+		// Re-applies the position after the frame ends, in case something repositioned the object
+		// during the frame.
+		yield return new WaitForEndOfFrame();
+		transform.position = PosThis;
+	}
+
+
+}

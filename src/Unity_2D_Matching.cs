@@ -1,0 +1,79 @@
+using UnityEngine;
+
+public class InGameBgm : MonoBehaviour
+{
+	public AudioSource thisaudio;
+	public static InGameBgm instance;
+	
+	void Start()
+	{
+		instance = this;
+		SetBgm();
+	}
+	
+	public void OFFBGM()
+	{
+		thisaudio.mute = true;
+	}
+	public void ONBGM()
+	{
+		thisaudio.mute = false;
+	}
+	
+	public void SetBgm()
+	{
+		if(PlayerPrefs.GetInt("bgmoff") == 0)
+		{
+			thisaudio.Play();
+	        thisaudio.mute = false;
+		}
+		else
+		{
+			// Plays even when the setting is off, so ONBGM can unmute mid-level without restarting
+			// the track.
+			thisaudio.Play();
+	        thisaudio.mute = true;
+		}
+	}
+}
+
+
+public class BGM_MANAGER : MonoBehaviour
+{
+	public AudioSource thisaudio;
+	public static BGM_MANAGER instance;
+	
+	void Start()
+	{
+		DontDestroyOnLoad(this);
+		instance = this;
+		// Forcing "bgm" to 0 on every start means the case 1 branch only runs if something writes
+		// 1 after this point.
+		PlayerPrefs.SetInt("bgm", 0);
+		SetBgm();
+	}
+	
+	public void SetBgm()
+	{
+		switch(PlayerPrefs.GetInt("bgm"))
+		{
+		case 0:
+			if(PlayerPrefs.GetInt("bgmoff") == 0)
+			{
+		        thisaudio.Play();
+		        thisaudio.mute = false;
+			}
+			else
+			{
+		        // Muted without Play, so the source stays silent and stopped until a later SetBgm
+		        // call with "bgmoff" at 0.
+		        thisaudio.mute = true;
+			}
+		break;
+		case 1:
+			thisaudio.Play();
+	        thisaudio.mute = true;
+		break;
+		}
+	}
+}
