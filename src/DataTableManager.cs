@@ -28,6 +28,7 @@ public class DataTableManager : MonoBehaviour
     public TextAsset csv_Stage; // CSV Binding
     public TextAsset csv_Stage_B; // CSV Binding
     public TextAsset csv_Stage_A; // CSV Binding
+    public TextAsset csv_Weapon; // CSV Binding
 
     //아이템 타입에 따라서 국가별로 텍스트를 바꿀수있다.
     public bool EN = false;
@@ -84,9 +85,9 @@ public class DataTableManager : MonoBehaviour
 
     /// <summary>
     /// Loads the files one after another. A TextAsset that is not bound in the inspector, or any
-    /// row that fails to parse, throws and leaves every later table unloaded. Only these eight
-    /// tables are filled here. refWeapon, refItem, refTurret, refFship and refMship get no rows
-    /// from this method.
+    /// row that fails to parse, throws and leaves every later table unloaded. Only these nine
+    /// tables are filled here. refItem, refTurret, refFship and refMship get no rows from this
+    /// method.
     /// </summary>
     private void Initialize()
     {
@@ -99,6 +100,7 @@ public class DataTableManager : MonoBehaviour
         MADUtils.CSVLoad(this.csv_Stage, new AddDictionary(AddDictionaryRefStage));
         MADUtils.CSVLoad(this.csv_Stage_B, new AddDictionary(AddDictionaryRefStage_B));
         MADUtils.CSVLoad(this.csv_Stage_A, new AddDictionary(AddDictionaryRefStage_A));
+        MADUtils.CSVLoad(this.csv_Weapon, new AddDictionary(AddDictionaryRefWeapon));
         Debug.Log("csv...LOAD done");
     }
 

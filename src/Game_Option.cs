@@ -70,7 +70,7 @@ public class Game_Option : MonoBehaviour
 		SetUI_Option();
 		Check_Video_Btn();
 		
-		FrameManager.instance.SetFrame();//////////////////////프레임
+		FPS60.instance.SetFrame();//////////////////////프레임
 	}
 	
 	void Update()
@@ -266,12 +266,12 @@ public class Game_Option : MonoBehaviour
 		if(PlayerPrefs.GetInt("bgmoff") == 0)
 		{
 			PlayerPrefs.SetInt("bgmoff",1);
-			BGM_MANAGER1.instance.Off_Bgm();
+			BGM_MANAGER.instance.Off_Bgm();
 		}
 		else
 		{
 			PlayerPrefs.SetInt("bgmoff",0);
-			BGM_MANAGER1.instance.On_Bgm();
+			BGM_MANAGER.instance.On_Bgm();
 		}
 		
 		SetUI_Option();

@@ -217,7 +217,7 @@ public class Game_Script_GZ : MonoBehaviour
 
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
-		BGM_MANAGER1.instance.Set_Bgm (0,0);
+		BGM_MANAGER.instance.Set_Bgm (0,0);
 
 		UI_BLACK_FADE.SetActive (true);
 	}

@@ -16,6 +16,11 @@ public class UI_TEXT_Ingame : MonoBehaviour
 		Label_TEXT.text = string.Empty + Data_Text;
 	}
 
+	void SetTextData(int Damage)
+	{
+		SetUI_Text(string.Empty + Damage);
+	}
+
 	void SetPOS(Vector3 Pos)
 	{
 

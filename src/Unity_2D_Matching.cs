@@ -76,4 +76,24 @@ public class BGM_MANAGER : MonoBehaviour
 		break;
 		}
 	}
+
+	public AudioClip[] BGM_Clip = new AudioClip[0];
+
+	// Writes the "bgm" mode (1: another scene's music plays, this one stays muted) and the track.
+	public void Set_Bgm(int bgm_, int track_)
+	{
+		PlayerPrefs.SetInt("bgm", bgm_);
+		if (track_ < BGM_Clip.Length) thisaudio.clip = BGM_Clip[track_];
+		SetBgm();
+	}
+
+	public void Off_Bgm()
+	{
+		thisaudio.mute = true;
+	}
+
+	public void On_Bgm()
+	{
+		SetBgm();
+	}
 }

@@ -1,0 +1,64 @@
+using System.IO;
+using System.Xml.Serialization;
+using UnityEngine;
+
+public class DataManager : Singleton<DataManager>
+{
+	const string SAVE_KEY = "GameData";
+	const string CLOUD_NAME = "USERDATA_GZS";
+	static readonly XmlSerializer serializer = new XmlSerializer(typeof(GameData));
+
+	public GameData gameData = new GameData();
+	float lastSaveTime = -10f;
+
+	void Awake()
+	{
+		string saved = PlayerPrefs.GetString(SAVE_KEY);
+		gameData = saved == "" ? new GameData() : FromString(saved);
+	}
+
+	string ToString_Data()
+	{
+		StringWriter w = new StringWriter();
+		serializer.Serialize(w, gameData);
+		return w.ToString();
+	}
+
+	GameData FromString(string data)
+	{
+		return (GameData)serializer.Deserialize(new StringReader(data));
+	}
+
+	// At most one write a second; the values stay in gameData for the next write.
+	public void SaveData()
+	{
+		if (Time.time - lastSaveTime < 1f) return;
+		SaveData_Not_Limited();
+	}
+
+	public void SaveData_Not_Limited()
+	{
+		PlayerPrefs.SetString(SAVE_KEY, ToString_Data());
+		lastSaveTime = Time.time;
+	}
+
+	public void SaveData_Cloud()
+	{
+		if (Prime31.PlayGameServices.isSignedIn())
+		{
+			Prime31.PlayGameServices.saveSnapshot(CLOUD_NAME, ToString_Data());
+		}
+	}
+
+	public void LoadData_Cloud(string data)
+	{
+		gameData = FromString(data);
+		SaveData_Not_Limited();
+	}
+
+	public void DeleteAllData_Debug()
+	{
+		PlayerPrefs.DeleteAll();
+		gameData = new GameData();
+	}
+}

@@ -1,0 +1,79 @@
+// Stand-in for the Unity engine: Time, Input, Screen, settings, Application, PlayerPrefs, Debug and GUI.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		public static float deltaTime { get; internal set; }
+		public static float time { get { return (float)Host.now; } }
+		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static int frameCount { get; internal set; }
+	}
+
+	public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32 }
+
+	public static class Input
+	{
+		internal static bool mouseDown;
+		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		public static Vector3 mousePosition { get; internal set; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
+		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
+	}
+
+	public static class Screen
+	{
+		public static int width { get { return 720; } }
+		public static int height { get { return 1280; } }
+		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+	}
+
+	public static class QualitySettings
+	{
+		public static int vSyncCount { get; set; } = 1;
+	}
+
+	public static class Application
+	{
+		public static int targetFrameRate { get; set; } = -1;
+		public static string loadedLevelName { get; internal set; } = "";
+
+		// Inside a frame or a scene build the level is loaded when that ends, else at once.
+		public static void LoadLevel(string name) { Host.LoadLevel(name); }
+		public static void Quit() { Host.QuitCalled = true; Debug.Log("Application.Quit"); }
+		public static void OpenURL(string url) { Host.OpenedUrls.Add(url); Debug.Log("Application.OpenURL " + url); }
+	}
+
+	public static class PlayerPrefs
+	{
+		internal static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
+		public static int GetInt(string key, int defaultValue = 0) { return prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
+		public static void SetInt(string key, int value) { prefs[key] = value; }
+		public static string GetString(string key, string defaultValue = "") { return prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
+		public static void SetString(string key, string value) { prefs[key] = value; }
+		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
+		public static void DeleteKey(string key) { prefs.Remove(key); }
+		public static void DeleteAll() { prefs.Clear(); }
+		public static void Save() { }
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) { Host.Write(message == null ? "Null" : message.ToString()); }
+		public static void LogWarning(object message) { Host.Write("WARNING: " + (message ?? "Null")); }
+		public static void LogError(object message) { Host.Write("ERROR: " + (message ?? "Null")); }
+	}
+
+	public static class GUI
+	{
+		public static void Label(Rect position, string text) { Host.GuiLabels.Add(text); }
+		public static bool Button(Rect position, string text) { return Host.clicks.Remove(text); }
+	}
+}
