@@ -1,3 +1,4 @@
+#pragma warning disable CS8981
 namespace Kono_Rank
 {
 	// Leaderboards, reported by name.

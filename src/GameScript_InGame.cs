@@ -21,6 +21,11 @@ public class GameScript_InGame : MonoBehaviour
 	public int Critical_Damage;
 	public int CRITICAL_DAMAGE_BASE = 50;
 
+	public Weapon_Vehicle[] Vehicles;
+	public GameObject[] Buttons;
+	public bool WeaponMode;
+	bool dirty;
+
 	void Awake()
 	{
 		instance = this;
@@ -66,5 +71,56 @@ public class GameScript_InGame : MonoBehaviour
 	public void DeathZombie()
 	{
 		Field_Zombie--;
+	}
+
+	// the battle buttons send these with their number
+	void Select_Zombie(int n) { Btn_State = n; WeaponMode = false; Refresh(); }
+
+	void Select_Weapon(int n) { Weapon_State = n; WeaponMode = true; Refresh(); }
+
+	// the buttons redraw themselves when enabled again
+	void Refresh()
+	{
+		foreach (GameObject b in Buttons)
+			if (b.activeSelf) { b.SetActive(false); b.SetActive(true); }
+	}
+
+	// a tap hits the shuttle, fires the selected weapon there, or puts a creature of the selected slot there
+	void Update()
+	{
+		if (dirty) { dirty = false; Refresh(); }
+		if (!Input.GetMouseButtonDown(0)) return;
+		Vector3 p = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		p.z = 0f;
+		RaycastHit2D hit = Physics2D.Raycast(p, Vector2.zero);
+		if (hit && hit.collider.GetComponent<Shuttle_InGame>() != null)
+		{
+			hit.collider.gameObject.SendMessage("HitItem");
+			return;
+		}
+		if (WeaponMode)
+		{
+			if (WeaponNumber[Weapon_State] <= 0) return;
+			WeaponNumber[Weapon_State]--;
+			Vehicles[Weapon_State].Attack(p);
+		}
+		else
+		{
+			if (ZombieIndex[Btn_State] == 0 || ZombieNumber[Btn_State] <= 0) return;
+			Spawn(p);
+		}
+		dirty = true;
+	}
+
+	// one creature of the selected slot onto the field, with its table stats at its research level
+	void Spawn(Vector3 at)
+	{
+		int z = ZombieIndex[Btn_State];
+		GameObject go = (GameObject)Object.Instantiate(InGameZombieManager.instance.OB_Zombie[z], at, Quaternion.identity);
+		int lv = Singleton<DataManager>.Instance.gameData.zombie_lv[z];
+		RefZombie r = DataTableManager.Instance.refZombie[z];
+		Zombie_InGame u = go.GetComponent<Zombie_InGame>();
+		u.Set_Z_Index(z);
+		u.Set_Z_Data(new float[] { DataBaseScript.instance.GetZombieDamage(z, lv), r.ITEM_ATSPEED, DataBaseScript.instance.GetZombieHealth(z, lv), r.ITEM_MOVESPEED });
 	}
 }

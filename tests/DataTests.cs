@@ -268,7 +268,7 @@ public class DataTests
 			Assert.False(string.IsNullOrEmpty(t.GetLanguageData(id)));
 		foreach (RefWeapons w in t.refWeapons.Values)
 			Assert.True(t.refLanguage.ContainsKey(w.W_NAME));
-		Assert.Equal("Pistol", t.refWeapon[0].ITEM_NAME);
+		Assert.Equal("Pistol", t.refWeapon[400].ITEM_NAME);
 		Assert.Equal(20, t.refStage.Count);
 
 		Assert.Equal("sec", t.GetLanguageData(250));
