@@ -118,11 +118,7 @@ public static class Program
 			s["buffs"] = Buffs(false);
 		}
 		else if (Application.loadedLevelName == "4_Loading_togame" && GameScript_InGame.instance != null)
-		{
-			string[] b = BattleScene.Show().Split('\n');
-			s["battle"] = b[0];
-			s["units"] = b[1];
-		}
+			BattleScene.Snapshot(s);
 		if (g == null && Singleton<DataManager>.Instance != null)
 		{
 			GameData d = Singleton<DataManager>.Instance.gameData;

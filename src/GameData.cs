@@ -12,7 +12,7 @@ public class GameData
 	public int virus_blue = 0;
 	public int egg = 5;
 	public int RaidTicket = 3;
-	public float RaidTime = 0;
+	public float RaidTime = 600;
 	public bool GET_VIP_ITEM = false;
 	public int Infor_PlayTime = 0;
 	public int Infor_ZombieDiscovery = 1;
