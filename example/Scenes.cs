@@ -26,10 +26,9 @@ public static class Scenes
 		Host.Step();
 	}
 
-	static void BuildBoot()
+	// the tables as the inspector binds them
+	public static void BindTables(DataTableManager dt)
 	{
-		GameObject go = new GameObject("Managers");
-		DataTableManager dt = go.AddComponent<DataTableManager>();
 		dt.csv_Language = Csv("Language");
 		dt.csv_InforText = Csv("InforText");
 		dt.csv_Zombie = Csv("Zombie");
@@ -39,6 +38,13 @@ public static class Scenes
 		dt.csv_Stage_B = Csv("Stage_B");
 		dt.csv_Stage_A = Csv("Stage_A");
 		dt.csv_Weapon = Csv("Weapon");
+	}
+
+	static void BuildBoot()
+	{
+		GameObject go = new GameObject("Managers");
+		DataTableManager dt = go.AddComponent<DataTableManager>();
+		BindTables(dt);
 		dt.KR = true;
 		go.AddComponent<DataBaseScript>();
 		go.AddComponent<DataStreamManager>();

@@ -7,11 +7,6 @@ public class DataTests
 {
 	const string KEY = "GameData";
 
-	static TextAsset Csv(string name)
-	{
-		return new TextAsset(File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "Data", name + ".csv")));
-	}
-
 	// A fresh world with the kept managers: tables (filled in their Start), rules, save data.
 	static DataTableManager World()
 	{
@@ -19,15 +14,7 @@ public class DataTests
 		Host.Quiet = true;
 		GameObject go = new GameObject("Managers");
 		DataTableManager t = go.AddComponent<DataTableManager>();
-		t.csv_Language = Csv("Language");
-		t.csv_InforText = Csv("InforText");
-		t.csv_Zombie = Csv("Zombie");
-		t.csv_Datatext = Csv("Datatext");
-		t.csv_Weapons = Csv("Weapons");
-		t.csv_Stage = Csv("Stage");
-		t.csv_Stage_B = Csv("Stage_B");
-		t.csv_Stage_A = Csv("Stage_A");
-		t.csv_Weapon = Csv("Weapon");
+		Scenes.BindTables(t);
 		go.AddComponent<DataBaseScript>();
 		Host.Step();
 		return t;
