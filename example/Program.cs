@@ -46,7 +46,8 @@ public static class Program
 			case "click":
 				{
 					GameObject go = Find(w[1]);
-					if (go != null) go.SendMessage("OnClick", SendMessageOptions.RequireReceiver);
+					if (go != null) UIRelay.queue.Enqueue(() => go.SendMessage("OnClick", SendMessageOptions.RequireReceiver));
+					Host.Step();
 					Host.Step();
 					break;
 				}
@@ -56,10 +57,11 @@ public static class Program
 					if (go != null)
 					{
 						int n;
-						if (w.Length < 4) go.SendMessage(w[2], SendMessageOptions.RequireReceiver);
-						else if (int.TryParse(w[3], out n)) go.SendMessage(w[2], n, SendMessageOptions.RequireReceiver);
-						else go.SendMessage(w[2], string.Join(" ", w.Skip(3)), SendMessageOptions.RequireReceiver);
+						if (w.Length < 4) UIRelay.queue.Enqueue(() => go.SendMessage(w[2], SendMessageOptions.RequireReceiver));
+						else if (int.TryParse(w[3], out n)) UIRelay.queue.Enqueue(() => go.SendMessage(w[2], n, SendMessageOptions.RequireReceiver));
+						else UIRelay.queue.Enqueue(() => go.SendMessage(w[2], string.Join(" ", w.Skip(3)), SendMessageOptions.RequireReceiver));
 					}
+					Host.Step();
 					Host.Step();
 					break;
 				}
@@ -82,7 +84,8 @@ public static class Program
 		{
 			string old;
 			before.TryGetValue(kv.Key, out old);
-			if (old != kv.Value) changes.Add(kv.Key + " " + (string.IsNullOrEmpty(old) ? "none" : old) + " -> " + (kv.Value == "" ? "none" : kv.Value));
+			string was = string.IsNullOrEmpty(old) ? "none" : old, now = kv.Value == "" ? "none" : kv.Value;
+			if (was != now) changes.Add(kv.Key + " " + was + " -> " + now);
 		}
 		if (changes.Count > 0) Console.WriteLine("  " + string.Join(", ", changes));
 		return true;
@@ -203,5 +206,16 @@ public static class Program
 		string gui = string.Join(" | ", Host.GuiLabels.Where(t => !string.IsNullOrEmpty(t)));
 		if (gui != "") o.Add("gui " + gui);
 		return string.Join("\n", o);
+	}
+}
+
+// NGUI hands a press on from UICamera's Update, after the frame's Start calls: click and send wait for it.
+public class UIRelay : MonoBehaviour
+{
+	public static readonly Queue<Action> queue = new Queue<Action>();
+
+	void Update()
+	{
+		while (queue.Count > 0) queue.Dequeue()();
 	}
 }

@@ -71,6 +71,7 @@ public static class Scenes
 
 		DebugManager dm = go.AddComponent<DebugManager>();
 		dm.TestMode = true;
+		go.AddComponent<UIRelay>();
 
 		GameObject cam = new GameObject("Main Camera");
 		cam.tag = "MainCamera";

@@ -14,6 +14,8 @@ public class BTN_NUM : MonoBehaviour
 
 	void OnClick()
 	{
-		if (enabled) target.SendMessage(functionName, num, SendMessageOptions.DontRequireReceiver);
+		if (!enabled || string.IsNullOrEmpty(functionName)) return;
+		if (target == null) target = gameObject;
+		target.SendMessage(functionName, num, SendMessageOptions.DontRequireReceiver);
 	}
 }

@@ -50,10 +50,16 @@ public class DataManager : Singleton<DataManager>
 		}
 	}
 
+	// The kept stream manager read eggs, timers and buffs at its Start: it takes the loaded ones.
 	public void LoadData_Cloud(string data)
 	{
 		gameData = FromString(data);
 		SaveData_Not_Limited();
+		if (DataStreamManager.instance != null)
+		{
+			DataStreamManager.instance.SendMessage("GetFirstData");
+			DataStreamManager.instance.GetBuffData();
+		}
 	}
 
 	public void DeleteAllData_Debug()

@@ -78,11 +78,10 @@ public class GameScript_InGame : MonoBehaviour
 
 	void Select_Weapon(int n) { Weapon_State = n; WeaponMode = true; Refresh(); }
 
-	// the buttons redraw themselves when enabled again
 	void Refresh()
 	{
 		foreach (GameObject b in Buttons)
-			if (b.activeSelf) { b.SetActive(false); b.SetActive(true); }
+			if (b.activeSelf) b.SendMessage("SetUI");
 	}
 
 	// a tap hits the shuttle, fires the selected weapon there, or puts a creature of the selected slot there

@@ -41,6 +41,7 @@ public class InGameBgm : MonoBehaviour
 public class BGM_MANAGER : MonoBehaviour
 {
 	public AudioSource thisaudio;
+	public AudioClip[] BGM_Clip;
 	public static BGM_MANAGER instance;
 	
 	void Start()
@@ -77,13 +78,11 @@ public class BGM_MANAGER : MonoBehaviour
 		}
 	}
 
-	public AudioClip[] BGM_Clip = new AudioClip[0];
-
 	// Writes the "bgm" mode (1: another scene's music plays, this one stays muted) and the track.
 	public void Set_Bgm(int bgm_, int track_)
 	{
 		PlayerPrefs.SetInt("bgm", bgm_);
-		if (track_ < BGM_Clip.Length) thisaudio.clip = BGM_Clip[track_];
+		thisaudio.clip = BGM_Clip[track_];
 		SetBgm();
 	}
 

@@ -197,6 +197,9 @@ public class Zombie_Script : MonoBehaviour {
 			
 			obj.transform .parent = Game_Script_GZ.instance.OB_2D_ALL.transform ;
 			
+			if(ThisEgg){
+				Game_Script_GZ.instance.EGG_NUMB--;
+			}
 			Destroy (gameObject);	
 		}
 	}

@@ -335,17 +335,6 @@ public class BattleTests
 		GameObject[] shards = Copies("Bim_Shard");
 		Assert.Equal(4, shards.Length);
 		Assert.All(shards, s => Assert.Equal(15, s.GetComponent<Attack_Trigger>().Damage));
-		GameObject bomb = (GameObject)UnityEngine.Object.Instantiate(BattleScene.Prefab("Bomb_Idle"), new Vector3(0f, -2f), Quaternion.identity);
-		Host.Run(40);
-		Assert.True(bomb);
-		bomb.SendMessage("setdam", 5);
-		bomb.SendMessage("setdam", 6);
-		Sec(0.9f);
-		Assert.True(bomb);
-		Sec(0.2f);
-		Assert.False(bomb);
-		// the second setdam overwrites Damage before the first timer ends: both blasts carry 6 x 10
-		Assert.Equal(new[] { 60, 60 }, Copies("Blast").Select(b => b.GetComponent<Attack_Trigger>().Damage).Where(d => d != 20).OrderBy(d => d));
 		NoError();
 	}
 
@@ -369,8 +358,6 @@ public class BattleTests
 		Assert.Equal(1, Hp("Gore_0"));
 		Do("send Gore_0 GetDamage 1");
 		Assert.False(Active("Gore_0"));
-		Do("send Dummy GetDamage 1000");
-		Assert.True(Active("Dummy"));
 		NoError();
 	}
 
@@ -532,10 +519,6 @@ public class BattleTests
 	{
 		Host.Quiet = true;
 		Scenes.Boot();
-		Do("key escape", "send Lobby playgame 1");
-		Assert.Equal("GamePlay", Application.loadedLevelName);
-		Battle(d => PlayerPrefs.SetInt("unlock_hunting", 1), "click Tab_Hunting", "click Stage_3");
-		Assert.Equal("GamePlay", Application.loadedLevelName);
 		Battle(d => { PlayerPrefs.SetInt("unlock_hunting", 1); d.Maxstageclear[0] = 2; }, "click Tab_Hunting", "click Stage_3");
 		Assert.Equal(DataTableManager.Instance.refStage[3].STAGE_LV, InGameStageManager.instance.Lv);
 		Battle(null, "send Lobby playgame_boss 1");

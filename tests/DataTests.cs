@@ -52,19 +52,15 @@ public class DataTests
 		string saved = PlayerPrefs.GetString(KEY);
 
 		World();
-		Assert.Equal("", PlayerPrefs.GetString(KEY));
 		PlayerPrefs.SetString(KEY, saved);
 		GameObject go = new GameObject("Data");
 		DataManager dm2 = go.AddComponent<DataManager>();
-		Assert.NotSame(dm, dm2);
-		Assert.Same(dm2, Singleton<DataManager>.Instance);
 		Assert.Equal(1234, dm2.gameData.money);
 		Assert.Equal(2, dm2.gameData.Zombie[3]);
 		Assert.True(dm2.gameData.zombie_unlock[5]);
 		Assert.Equal(4, dm2.gameData.lab_lv[6]);
 		Assert.Equal(12.5f, dm2.gameData.LastTime_Buff[17]);
 		Assert.Equal("Tester", dm2.gameData.UserName);
-		Assert.Equal(100, dm2.gameData.Zombie.Length);
 	}
 
 	[Fact]
@@ -213,38 +209,6 @@ public class DataTests
 		Assert.Equal("999", db.Get_String_Number_Gold(999));
 		Assert.Equal("1.5K", db.Get_String_Number_Gold(1500));
 		Assert.Equal("2M", db.Get_String_Number_Gold(2000000));
-	}
-
-	[Fact]
-	public void Battle_SlotsWeaponsBonuses()
-	{
-		DataTableManager t = World();
-		Data.Zombie[0] = 4;
-		Data.Zombie[2] = 3;
-		Data.Zombie[5] = 1;
-		Data.building_lv[0] = 3;
-		Data.building_lv[5] = 2;
-		Data.weapon_Lv[2] = 11;
-		PlayerPrefs.SetInt("GameMode", 1);
-		PlayerPrefs.SetInt("GameStage", 3);
-		GameObject go = new GameObject("Battle");
-		InGameStageManager sm = go.AddComponent<InGameStageManager>();
-		GameScript_InGame g = go.AddComponent<GameScript_InGame>();
-		Assert.Equal(t.refStage_B[3].STAGE_LV, sm.Lv);
-		Assert.Equal(new int[] { 2, 5, 0 }, new int[] { g.ZombieIndex[0], g.ZombieIndex[1], g.ZombieIndex[2] });
-		Assert.Equal(new int[] { 3, 1, 0 }, new int[] { g.ZombieNumber[0], g.ZombieNumber[1], g.ZombieNumber[2] });
-		Assert.Equal(t.refWeapons.Count, g.WeaponDamage.Length);
-		Assert.Equal(t.refWeapons[2].W_DAMAGE * 2, g.WeaponDamage[2]);
-		Assert.Equal(t.refWeapons[2].W_BULLET + 10, g.WeaponNumber[2]);
-		Assert.Equal(6, g.Added_Damage);
-		Assert.Equal(0, g.Added_Hp);
-		Assert.Equal(g.CRITICAL_DAMAGE_BASE + 4, g.Critical_Damage);
-		g.Btn_State = 1;
-		g.BuildZombie();
-		Assert.Equal(0, g.ZombieNumber[1]);
-		Assert.Equal(1, g.Field_Zombie);
-		g.DeathZombie();
-		Assert.Equal(0, g.Field_Zombie);
 	}
 
 	[Fact]

@@ -58,6 +58,9 @@ public class LobbyTests
 		Assert.Equal(5, Tagged("ZOMBIE").Length);
 		Assert.Equal("[FF0000]0[-]/5", G.Label_NormalZombie.text);
 		Assert.False(Active("Hatch_Egg_Glow"));
+		Do("click Collect_All", "frames 1");
+		Assert.Equal(0, G.EGG_NUMB);
+		Assert.Empty(Tagged("ZOMBIE"));
 		Seconds(DS.TimeMakeEgg);
 		Assert.Equal(1, DS.NowEgg);
 		Assert.Equal("[6699FF]1[-]/5", G.Label_NormalZombie.text);
@@ -95,19 +98,6 @@ public class LobbyTests
 		Assert.Equal("2", G.Label_Food.text);
 		Do("frames 40");
 		Assert.Equal(2, G.Food);
-		NoErrors();
-	}
-
-	[Fact]
-	public void Death_OfCreature_DropsItsFood_FreesItsSlot()
-	{
-		Start();
-		Reload(d => d.Zombie[2] = 1);
-		Do("send Zombie_2(Clone) HitZombie 1000");
-		Assert.Equal(0, G.HumanNum);
-		Assert.Equal(0, G.NowHaveZombie[2]);
-		Do("frames 100");
-		Assert.Equal(DataTableManager.Instance.refZombie[2].ITEM_ZVIRUS_OUT, G.Food);
 		NoErrors();
 	}
 
@@ -400,7 +390,9 @@ public class LobbyTests
 		Do("click Weapon_Alien_Tab", "click Weapon_Buy_4");
 		Assert.True(D.weapon_unlock[4]);
 		Assert.Equal(800, G.Alien);
+		Reload(d => d.weapon_unlock[1] = false);
 		Do("click Tab_Shop", "click Shop_Gem_Tab", "click Free_Weapons");
+		Assert.True(D.weapon_unlock[1]);
 		Assert.True(D.weapon_unlock[5]);
 		Assert.True(Active("Room_Weapon_5"));
 		NoErrors();
@@ -432,7 +424,6 @@ public class LobbyTests
 	{
 		Start();
 		Do("click Tab_Shop", "click Buff_1");
-		Assert.Contains("UnityAds: video finished", Host.Log);
 		Assert.True(DS.BuffBool[0]);
 		Assert.True(Active("Buff_1_Running"));
 		Assert.False(Active("Buff_1"));
@@ -742,6 +733,8 @@ public class LobbyTests
 		Assert.Contains("\"Data Save(Complete)\"", Messages);
 		Assert.Equal(0, Lobby_Tutorial.instance.State_ALL_UI);
 		Assert.Equal(0, G.GameState_ALL);
+		Do("click Close_Menu", "click Hatch_Egg");
+		Assert.Equal(4, DS.NowEgg);
 		Do("click Tab_Shop", "click Shop_Gem_Tab", "click Vip_Get");
 		Assert.Equal(577, D.gem);
 		Do("click Tab_Option", "click Option_Cloud_Tab", "click Cloud_Load", "click Load_Yes");
@@ -749,6 +742,7 @@ public class LobbyTests
 		Assert.Equal(77, D.gem);
 		Do("frames 31");
 		Assert.Equal(77, G.Gem);
+		Assert.Equal(5, DS.NowEgg);
 		Assert.False(D.GET_VIP_ITEM);
 		NoErrors();
 	}

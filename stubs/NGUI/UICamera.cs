@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UICamera (input dispatcher): the control scheme and the hovered object.
+// Stand-in for NGUI's UICamera (input dispatcher): the control scheme and hover highlighting.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -6,11 +6,11 @@ public class UICamera : MonoBehaviour
 	public enum ControlScheme { Mouse, Touch, Controller }
 
 	public static ControlScheme currentScheme = ControlScheme.Touch;
-	public static GameObject hoveredObject;
 
-	// Touch screens have no hover; the mouse and a controller highlight the object they point at.
+	// Touch screens have no hover, and nothing here tracks a hovered object for the mouse or a
+	// controller, so no object is ever highlighted.
 	public static bool IsHighlighted(GameObject go)
 	{
-		return currentScheme != ControlScheme.Touch && go != null && hoveredObject == go;
+		return false;
 	}
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
 		public bool activeSelf { get { return self; } }
 		public bool activeInHierarchy { get { return !destroyed && self && (t.parent is null || t.parent.gameObject.activeInHierarchy); } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -55,11 +54,6 @@ namespace UnityEngine
 			foreach (Component c in components) if (c is T found) return found;
 			return default(T);
 		}
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
-			return null;
-		}
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
@@ -78,8 +72,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value) { Host.Send(this, methodName, value, true, SendMessageOptions.RequireReceiver, false); }
 		public void SendMessage(string methodName, SendMessageOptions options) { Host.Send(this, methodName, null, false, options, false); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { Host.Send(this, methodName, value, true, options, false); }
-		public void BroadcastMessage(string methodName) { Host.Send(this, methodName, null, false, SendMessageOptions.RequireReceiver, true); }
-		public void BroadcastMessage(string methodName, object parameter) { Host.Send(this, methodName, parameter, true, SendMessageOptions.RequireReceiver, true); }
 		public void BroadcastMessage(string methodName, SendMessageOptions options) { Host.Send(this, methodName, null, false, options, true); }
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { Host.Send(this, methodName, parameter, true, options, true); }
 

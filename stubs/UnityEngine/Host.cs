@@ -126,11 +126,8 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			foreach (GameObject g in objects)
-			{
-				g.destroyed = true;
-				foreach (Component c in g.components) c.destroyed = true;
-			}
+			foreach (GameObject g in objects.ToArray())
+				if (g.transform.parent is null) Kill(g, true);
 			foreach (Coroutine co in routines) co.done = true;
 			objects.Clear(); scripts.Clear(); routines.Clear(); doomed.Clear(); kept.Clear(); pending.Clear(); touching.Clear();
 			building = 0; waking = 0; nextLevel = null; now = 0; tapNext = false;

@@ -5,7 +5,6 @@ namespace UnityEngine
 {
 	public class TextAsset : Object
 	{
-		public TextAsset() : this("") { }
 		public TextAsset(string text) { this.text = text; }
 		public string text { get; }
 	}
@@ -27,7 +26,6 @@ namespace UnityEngine
 	{
 		Material shared;
 		bool own;
-		public Material sharedMaterial { get { return shared; } set { shared = value; own = false; } }
 		// Reading material gives this renderer its own copy, as in Unity.
 		public Material material
 		{
@@ -50,12 +48,10 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool mute, loop;
-		public float volume = 1f;
+		public bool mute;
 		public bool isPlaying { get; private set; }
 
 		public void Play() { isPlaying = true; Heard(clip); }
-		public void Stop() { isPlaying = false; }
 		public void PlayOneShot(AudioClip clip) { Heard(clip); }
 		void Heard(AudioClip c) { if (!mute && c) Host.Sounds.Add(c.name); }
 		internal override Component Copy() { var a = (AudioSource)base.Copy(); a.isPlaying = false; return a; }
@@ -65,7 +61,6 @@ namespace UnityEngine
 	{
 		Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public void SetBool(string name, bool value) { bools[name] = value; }
-		public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
 		internal override Component Copy() { var a = (Animator)base.Copy(); a.bools = new Dictionary<string, bool>(); return a; }
 	}
 }

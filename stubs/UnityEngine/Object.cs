@@ -27,8 +27,6 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, null); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, position, rotation); }
 
 		public static void Destroy(Object obj, float t = 0f)
 		{

@@ -29,16 +29,14 @@ namespace UnityEngine
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float mass = 1f;
 
-		// ForceMode2D.Force: the force acts for one physics step.
-		public void AddForce(Vector2 force) { velocity += force * (Time.fixedDeltaTime / mass); }
+		// ForceMode2D.Force on a body of mass 1: the force acts for one physics step.
+		public void AddForce(Vector2 force) { velocity += force * Time.fixedDeltaTime; }
 	}
 
 	public struct RaycastHit2D
 	{
 		public Collider2D collider;
-		public Vector2 point;
 		public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
 	}
 
@@ -47,7 +45,7 @@ namespace UnityEngine
 		// A ray into the 2D plane hits the collider that holds its origin (the nearest centre if several).
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
 		{
-			var hit = new RaycastHit2D { point = origin };
+			var hit = new RaycastHit2D();
 			float best = float.MaxValue;
 			foreach (Collider2D c in Host.Colliders())
 			{
@@ -64,10 +62,8 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		float aspectSet = -1f;
-		public float aspect { get { return aspectSet > 0f ? aspectSet : (float)Screen.width / Screen.height; } set { aspectSet = value; } }
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		public static Camera main
 		{

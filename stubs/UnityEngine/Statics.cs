@@ -7,11 +7,11 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float time { get { return (float)Host.now; } }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float fixedDeltaTime { get; } = 0.02f;
 		public static int frameCount { get; internal set; }
 	}
 
-	public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public static class Input
 	{
@@ -58,16 +58,12 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { prefs[key] = value; }
 		public static string GetString(string key, string defaultValue = "") { return prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 		public static void SetString(string key, string value) { prefs[key] = value; }
-		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-		public static void DeleteKey(string key) { prefs.Remove(key); }
 		public static void DeleteAll() { prefs.Clear(); }
-		public static void Save() { }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Host.Write(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Host.Write("WARNING: " + (message ?? "Null")); }
 		public static void LogError(object message) { Host.Write("ERROR: " + (message ?? "Null")); }
 	}
 

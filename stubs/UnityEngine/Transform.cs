@@ -9,7 +9,7 @@ namespace UnityEngine
 		Transform up_;
 
 		public Vector3 localPosition { get; set; }
-		public Quaternion localRotation { get; set; } = Quaternion.identity;
+		internal Quaternion localRotation { get; set; } = Quaternion.identity;
 		public Vector3 localScale { get; set; } = Vector3.one;
 
 		public Vector3 position
@@ -25,22 +25,19 @@ namespace UnityEngine
 		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Transform parent { get { return up_; } set { SetParent(value); } }
-		public Transform root { get { return up_ is null ? this : up_.root; } }
+		internal Transform root { get { return up_ is null ? this : up_.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
-		public void SetParent(Transform parent) { SetParent(parent, true); }
-		public void SetParent(Transform parent, bool worldPositionStays)
+		// The world position and rotation stay as they were.
+		public void SetParent(Transform parent)
 		{
 			Vector3 p = position;
 			Quaternion r = rotation;
 			bool was = gameObject.activeInHierarchy;
 			Link(parent);
-			if (worldPositionStays)
-			{
-				position = p;
-				rotation = r;
-			}
+			position = p;
+			rotation = r;
 			Host.Changed(gameObject, was);
 		}
 
