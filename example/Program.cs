@@ -6,8 +6,10 @@ using UnityEngine;
 // Plays Unity's part: boots the scenes, then turns typed lines into frames and input.
 public static class Program
 {
+	// One argument: the file that keeps PlayerPrefs (the saved game) between runs.
 	public static void Main(string[] args)
 	{
+		if (args.Length > 0) PlayerPrefs.file = args[0];
 		Scenes.Boot();
 		Console.WriteLine(Show());
 		string line;

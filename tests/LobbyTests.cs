@@ -30,6 +30,31 @@ public class LobbyTests
 	}
 
 	[Fact]
+	public void Start_ContinuesTheGameSavedInThePrefsFile()
+	{
+		string file = System.IO.Path.GetTempFileName();
+		System.IO.File.Delete(file);
+		PlayerPrefs.file = file;
+		try
+		{
+			Start(tutorial: true);
+			Do("click Tutorial_End");
+			Grant();
+			Do("frames 30", "click Make_Zombie");
+			Scenes.Boot();
+			Assert.Equal(10100, G.Money);
+			Assert.Equal(1, G.NowHaveZombie[1]);
+			Assert.Single(Tagged("ZOMBIE_MIX"));
+			Assert.DoesNotContain("UI_TUTORIAL", Panels);
+		}
+		finally
+		{
+			PlayerPrefs.file = null;
+			System.IO.File.Delete(file);
+		}
+	}
+
+	[Fact]
 	public void Start_ReviewPromptAfterStage5_UntilAnswered()
 	{
 		Start();

@@ -133,7 +133,7 @@ namespace UnityEngine
 			building = 0; waking = 0; nextLevel = null; now = 0; tapNext = false;
 			Time.deltaTime = 0f; Time.frameCount = 0;
 			Input.mouseDown = false; Input.mousePosition = Vector3.zero; Input.keys.Clear(); keysNext.Clear(); clicks.Clear(); clicksNext.Clear();
-			PlayerPrefs.DeleteAll();
+			PlayerPrefs.Read();
 			Log.Clear(); GuiLabels.Clear(); OpenedUrls.Clear(); Sounds.Clear(); QuitCalled = false;
 			Application.loadedLevelName = ""; Application.targetFrameRate = -1; QualitySettings.vSyncCount = 1; Screen.sleepTimeout = SleepTimeout.SystemSetting;
 			Random.Seed(0);

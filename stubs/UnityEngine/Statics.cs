@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine: Time, Input, Screen, settings, Application, PlayerPrefs, Debug and GUI.
 using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -51,14 +53,37 @@ namespace UnityEngine
 		public static void OpenURL(string url) { Host.OpenedUrls.Add(url); Debug.Log("Application.OpenURL " + url); }
 	}
 
+	// In memory, or kept in the file that the host names (as Unity keeps them on disk between runs).
 	public static class PlayerPrefs
 	{
 		internal static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
+		public static string file;
 		public static int GetInt(string key, int defaultValue = 0) { return prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-		public static void SetInt(string key, int value) { prefs[key] = value; }
+		public static void SetInt(string key, int value) { Set(key, value); }
 		public static string GetString(string key, string defaultValue = "") { return prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
-		public static void SetString(string key, string value) { prefs[key] = value; }
-		public static void DeleteAll() { prefs.Clear(); }
+		public static void SetString(string key, string value) { Set(key, value); }
+		public static void DeleteAll() { prefs.Clear(); Write(); }
+
+		static void Set(string key, object value)
+		{
+			if (prefs.TryGetValue(key, out object old) && old.Equals(value)) return;
+			prefs[key] = value;
+			Write();
+		}
+
+		static void Write()
+		{
+			if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(prefs));
+		}
+
+		// At boot: the file's values, or none.
+		internal static void Read()
+		{
+			prefs.Clear();
+			if (file == null || !File.Exists(file)) return;
+			foreach (KeyValuePair<string, JsonElement> kv in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file)))
+				prefs[kv.Key] = kv.Value.ValueKind == JsonValueKind.Number ? (object)kv.Value.GetInt32() : kv.Value.GetString();
+		}
 	}
 
 	public static class Debug
