@@ -1,4 +1,3 @@
-#pragma warning disable CS8981
 namespace Kono_Rank
 {
 	// Achievements, reported by name: a creature tier of 5, 10, 15, 20, 25 discovered.

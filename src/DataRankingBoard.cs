@@ -1,4 +1,3 @@
-#pragma warning disable CS8981
 namespace Kono_Rank
 {
 	// Leaderboards, reported by name.

@@ -2,8 +2,17 @@ using UnityEngine;
 public class FPS60 : MonoBehaviour {
 	public static FPS60 instance;
 	public int FrameRate;
-	void Awake () { instance = this; }
-	void Start () { SetFrame (); }
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	void Start()
+	{
+		SetFrame();
+	}
+
 	public void SetFrame () {
         // Unity ignores targetFrameRate while vSyncCount is nonzero, so vsync is turned off first.
         QualitySettings.vSyncCount = 0;
