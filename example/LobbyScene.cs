@@ -209,6 +209,7 @@ public static class LobbyScene
 		Buff_SideBtn_Manager sb = Obj("Side_Stones", gs.UI_LEFT_ONOFF[0]).AddComponent<Buff_SideBtn_Manager>();
 		sb.ONOFF_LEFT_STONE_OBJECT_ACTIVE_BOX = new GameObject[10];
 		for (int i = 0; i < 10; i++) sb.ONOFF_LEFT_STONE_OBJECT_ACTIVE_BOX[i] = Obj("Stone_" + i, sb.gameObject, -2.4f, 1.5f - i * 0.3f);
+		for (int i = 0; i < 3; i++) Wire(sb.ONOFF_LEFT_STONE_OBJECT_ACTIVE_BOX[sb.Reserch_Box[6 + i]], "Stone_" + sb.Reserch_Box[6 + i], sb.gameObject, "Collect_Stone", i);
 
 		gs.UI_BOT_ONOFF = new GameObject[] { Obj("FastBuild_Open", a), Obj("FastBuild_Closed", a) };
 		Btn("FastBuild_Hide", gs.UI_BOT_ONOFF[0], lobby, "todeactive_bot");
@@ -298,7 +299,7 @@ public static class LobbyScene
 			Btn("Upgrade_Zombie_" + n, row, lobby, "toupgrade_zombie", n);
 			Btn("Info_Zombie_" + n, row, lobby, "selectbot_zombieupinfor", n);
 		}
-		// research with Gem (0..8); the side stones show what is unlocked
+		// research with Gem (0..8); the side stones show what is unlocked, those of 6 to 8 when full
 		for (int n = 0; n < 9; n++) Btn("Research_" + n, inv[10], lobby, "Reserch3_Upgrade", n);
 
 		Card<ZombieInfor_Script>("ZombieInfo", gs.UI_T_S_12[0]);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// The left side stones: one box per research, shown once it is unlocked, and the chances of research 4 and 5.
+// The left side stones: one box per research, shown once it is unlocked (research 6 to 8: while their stone is full), and the chances of research 4 and 5.
 public class Buff_SideBtn_Manager : MonoBehaviour
 {
 	public static Buff_SideBtn_Manager instance;
@@ -12,6 +12,8 @@ public class Buff_SideBtn_Manager : MonoBehaviour
 	public int TwoMake_Per_Lv = 1;
 	public int Persent_OneStepup;
 	public int Persent_TwoMake;
+	// Gems of stone 1 and Z-virus of stone 2, as the super-virus tap gives.
+	public int Stone_Reward = 10;
 
 	void Awake()
 	{
@@ -27,9 +29,44 @@ public class Buff_SideBtn_Manager : MonoBehaviour
 	{
 		for (int i = 0; i < Reserch_Box.Length; i++)
 		{
-			ONOFF_LEFT_STONE_OBJECT_ACTIVE_BOX[Reserch_Box[i]].SetActive(Singleton<DataManager>.Instance.gameData.reserch_unlock[i]);
+			bool show_ = Singleton<DataManager>.Instance.gameData.reserch_unlock[i];
+			if (i >= 6)
+			{
+				show_ = DataStreamManager.instance.LB_On[i - 6];
+			}
+			ONOFF_LEFT_STONE_OBJECT_ACTIVE_BOX[Reserch_Box[i]].SetActive(show_);
 		}
 		Persent_OneStepup = Singleton<DataManager>.Instance.gameData.reserch_lv[4] * OneStepup_Per_Lv;
 		Persent_TwoMake = Singleton<DataManager>.Instance.gameData.reserch_lv[5] * TwoMake_Per_Lv;
+	}
+
+	// Stone 0..2 of research 6..8: a full one gives a creature, gems or Z-virus and fills again from 0.
+	public void Collect_Stone(int stone_)
+	{
+		if (DataStreamManager.instance.LB_On[stone_] == false)
+		{
+			return;
+		}
+		if (stone_ == 0)
+		{
+			int made_ = Game_Script_GZ.instance.NowHaveZombie[1];
+			Game_Script_GZ.instance.MakeZombie_NoCost();
+			if (Game_Script_GZ.instance.NowHaveZombie[1] == made_)
+			{
+				return;
+			}
+		}
+		else if (stone_ == 1)
+		{
+			Game_Script_GZ.instance.MakeGem(Stone_Reward);
+		}
+		else
+		{
+			Game_Script_GZ.instance.MakeZvirus(Stone_Reward);
+		}
+		DataStreamManager.instance.Time_LB[stone_] = 0;
+		DataStreamManager.instance.LB_On[stone_] = false;
+		Game_Script_GZ.instance.SaveAllData_InDataManager_Unlimit();
+		Set_ONOFF_BTN();
 	}
 }

@@ -20,7 +20,7 @@ public class DataTests
 		return t;
 	}
 
-	static GameData Saved()
+	internal static GameData Saved()
 	{
 		return (GameData)new XmlSerializer(typeof(GameData)).Deserialize(new StringReader(PlayerPrefs.GetString(KEY)));
 	}

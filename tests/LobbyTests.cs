@@ -600,6 +600,33 @@ public class LobbyTests
 		NoErrors();
 	}
 
+	// --- side stones of research 6 to 8: shown while full; a click collects the stone and its timer starts again
+
+	[Fact]
+	public void SideStones_FullStoneCollected_StaysFullWithNoRoom()
+	{
+		Start();
+		Grant();
+		Do("click Tab_Research", "click Research_6", "click Research_7", "click Research_8", "click Close_Menu");
+		Reload(d => d.Zombie[1] = 10);
+		Assert.False(Active("Stone_3"));
+		Seconds(DataBaseScript.instance.Time_GetGem() + 1);
+		Do("click Stone_3");
+		Assert.Contains("\"No room for more zombies\"", Messages);
+		Assert.True(Active("Stone_3"));
+		Assert.Equal(10, G.NowHaveZombie[1]);
+		Reload(d => d.Zombie[1] = 0);
+		Do("click Stone_3");
+		Assert.Equal(1, G.NowHaveZombie[1]);
+		Assert.Equal(0f, DataTests.Saved().LastTime_Etc[0]);
+		Do("click Stone_4", "click Stone_5", "frames 100");
+		Assert.Equal(9870, G.Gem);
+		Assert.Equal(10010, G.Food);
+		Assert.False(Active("Stone_3") || Active("Stone_4") || Active("Stone_5"));
+		Assert.InRange(DS.Time_LB[2], 4f, 6f);
+		NoErrors();
+	}
+
 	// --- back key, exit and its quit, the tutorial's back key
 
 	[Fact]
