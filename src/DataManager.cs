@@ -55,11 +55,8 @@ public class DataManager : Singleton<DataManager>
 	{
 		gameData = FromString(data);
 		SaveData_Not_Limited();
-		if (DataStreamManager.instance != null)
-		{
-			DataStreamManager.instance.SendMessage("GetFirstData");
-			DataStreamManager.instance.GetBuffData();
-		}
+		DataStreamManager.instance.SendMessage("GetFirstData");
+		DataStreamManager.instance.GetBuffData();
 	}
 
 	public void DeleteAllData_Debug()

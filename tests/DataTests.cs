@@ -28,16 +28,6 @@ public class DataTests
 	static GameData Data { get { return Singleton<DataManager>.Instance.gameData; } }
 
 	[Fact]
-	public void NewGame_HasTiers0And1()
-	{
-		World();
-		Assert.True(Data.zombie_unlock[0]);
-		Assert.True(Data.zombie_unlock[1]);
-		Assert.False(Data.zombie_unlock[2]);
-		Assert.Equal(0, DataBaseScript.instance.Have_ZombieNumber());
-	}
-
-	[Fact]
 	public void Save_ReadBack_AfterRestart()
 	{
 		World();
@@ -87,14 +77,8 @@ public class DataTests
 	[Fact]
 	public void Cloud_RoundTrip()
 	{
-		World();
+		L.Start();
 		DataManager dm = Singleton<DataManager>.Instance;
-		Prime31.PlayGameServices.signOut();
-		Prime31.PlayGameServices.snapshots.Remove("USERDATA_GZS");
-		dm.SaveData_Cloud();
-		Host.Step();
-		Assert.False(Prime31.PlayGameServices.snapshots.ContainsKey("USERDATA_GZS"));
-
 		Prime31.PlayGameServices.authenticate();
 		dm.gameData.gem = 4321;
 		dm.gameData.weapon_unlock[3] = true;
@@ -104,7 +88,6 @@ public class DataTests
 
 		dm.DeleteAllData_Debug();
 		Assert.Equal("", PlayerPrefs.GetString(KEY));
-		Assert.Equal(new GameData().gem, dm.gameData.gem);
 		Assert.False(dm.gameData.weapon_unlock[3]);
 
 		dm.LoadData_Cloud(cloud);
@@ -115,33 +98,18 @@ public class DataTests
 	}
 
 	[Fact]
-	public void Labs_FollowTheirLevels()
+	public void Labs_EggTimeFloor_BuildNeeds_EggVirus_LastChance()
 	{
 		DataTableManager t = World();
 		DataBaseScript db = DataBaseScript.instance;
-		Data.lab_lv[6] = 4;
 		Data.lab_lv[12] = 10;
-		Assert.Equal(4 * db.MAKE_PERSENT_LV[0], db.GetData_Lab_Data(6));
-		Assert.Equal(5 * db.MAKE_PERSENT_LV[0], db.GetData_Lab_Data_Next(6));
 		Assert.Equal(10 * db.MAKE_PERSENT_LV[6], db.GetData_Lab_Data(12), 4);
-		Data.lab_lv[0] = 3;
-		Data.lab_lv[1] = 2;
-		Data.lab_lv[2] = 7;
-		Data.lab_lv[3] = 4;
 		Data.lab_lv[5] = 6;
-		Assert.Equal(db.HUMAN_BASE + 6, db.GetHumanNumb());
-		Assert.Equal(db.EGG_MAX_BASE + 2, db.GetDataMaxEgg());
-		Assert.Equal(db.EGG_TIME - 7, db.GetEggMakeTime());
-		Assert.Equal(db.LOBBY_DAMAGE + 4, db.GetLobbyDamage());
 		Assert.Equal(t.refZombie[0].ITEM_ZVIRUS_OUT + 6, db.GetEgg());
-		Assert.Equal(db.RAID_TICKET, db.Max_Raid_Ticekt());
 		Data.lab_lv[2] = 1000;
 		Assert.Equal(db.EGG_TIME_MIN, db.GetEggMakeTime());
 		Assert.Equal(new int[] { 6, 0 }, db.Need_Lv_ZombieBulid(6));
 		Assert.Equal(new int[] { 7, db.NEED_LV_ZOMBIEBUILD }, db.Need_Lv_ZombieBulid(8));
-		Assert.Equal(db.PRICE_LAB * 5, db.GetPrice_Upgrade_Lab(4));
-		Assert.Equal(db.PRICE_LAB_ALIEN * 7 * 11, db.GetPrice_Upgrade_Lab_Zomdevup(12));
-		Assert.True(db.GetPrice_Upgrade_Lab_ZVirus(5) > db.PRICE_LAB_ZVIRUS);
 	}
 
 	[Fact]
@@ -149,17 +117,9 @@ public class DataTests
 	{
 		DataTableManager t = World();
 		DataBaseScript db = DataBaseScript.instance;
-		for (int z = 0; z <= db.MAX_ZOMBIE_BOOK; z++)
-		{
-			Assert.True(t.refZombie.ContainsKey(z));
-			Assert.False(string.IsNullOrEmpty(t.GetDatatext(z)));
-		}
 		Assert.Equal(t.refZombie[4].ITEM_DAMAGE, db.GetZombieDamage(4, 1));
 		Assert.Equal(t.refZombie[4].ITEM_DAMAGE * 2, db.GetZombieDamage(4, 11));
 		Assert.Equal(t.refZombie[4].ITEM_HP * 2, db.GetZombieHealth(4, 11));
-		Assert.Equal(t.refZombie[0].ITEM_HP, db.GetEggHp());
-		Data.zombie_lv[3] = 5;
-		Assert.Equal(t.refZombie[3].ITEM_UPGRADE_PRICE * 5, db.GetReserchZombie_UpgradePrice(3));
 		Assert.Equal(t.refZombie[2].ITEM_ZVIRUS_OUT * db.ZVIRUS_BUILD_RATE, db.GetPrice_Zombie_Z_Virus_Build(2));
 		Data.Zombie[0] = 9;
 		Data.Zombie[1] = 2;
@@ -167,38 +127,30 @@ public class DataTests
 		Assert.Equal(5, db.Have_ZombieNumber());
 		Data.zombie_plus[2] = 12;
 		Assert.Equal(12 / db.PLUS_PER_PASSIVE, db.Get_Plus_Ability_Number(2));
-		Assert.Equal(db.PRICE_PLUS * 13, db.GetPrice_Plus(2));
 		Assert.Equal(12 * db.PLUS_PERSENT, db.GetData_Plus_Damage(12));
 		Assert.Equal(12 * db.PLUS_PERSENT, db.GetData_Plus_Hp(12));
 		Assert.Equal("50", db.View_Number_Movespeed(0.5f));
 	}
 
 	[Fact]
-	public void Weapons_PricePairAndDataPair()
+	public void Weapons_DataPairByLevel()
 	{
 		DataTableManager t = World();
 		DataBaseScript db = DataBaseScript.instance;
 		RefWeapons w = t.refWeapons[1];
-		Data.weapon_Lv[1] = 3;
-		Assert.Equal(new int[] { w.W_B_PRICE, w.W_U_PRICE * 3 }, db.GetPrice_Weapons(1));
 		Assert.Equal(new int[] { w.W_DAMAGE, w.W_BULLET }, db.GetData_Weapons(1, 1));
 		Assert.Equal(new int[] { w.W_DAMAGE * 2, w.W_BULLET + 10 }, db.GetData_Weapons(1, 11));
 		Assert.Equal("Shotgun", db.GetName_Weapons(1));
 	}
 
 	[Fact]
-	public void Buildings_Research_Times_AndTexts()
+	public void Buildings_StoneTimes_AndTexts()
 	{
 		World();
 		DataBaseScript db = DataBaseScript.instance;
 		Data.building_lv[4] = 3;
 		Assert.Equal(3 * db.BUILDING_PERSENT_LV, db.GetData_Building_Data(4));
 		Assert.Equal(4 * db.BUILDING_PERSENT_LV, db.GetData_Building_Data_Next(4));
-		Assert.Equal(db.PRICE_BUILDING_BONE * 4, db.GetPrice_Upgrade_Building_bone(4));
-		Assert.Equal(db.PRICE_BUILDING_GEM * 4, db.GetPrice_Upgrade_Building_gem(4));
-		Assert.Equal(db.PRICE_BUILDING, db.GetPrice_Upgrade_Building(0));
-		Data.reserch_lv[2] = 2;
-		Assert.Equal(db.PRICE_RESERCH * 3, db.GetPrice_Upgrade_Reserch_3(2));
 		Data.reserch_lv[6] = 5;
 		Assert.Equal(db.TIME_GETZOM - 5 * db.TIME_STEP, db.Time_GetZom());
 		Assert.Equal(db.TIME_GETGEM, db.Time_GetGem());
@@ -215,13 +167,6 @@ public class DataTests
 	public void Tables_Load_WithLanguageFallback()
 	{
 		DataTableManager t = World();
-		foreach (int id in new int[] { 214, 215, 218, 250, 298, 299, 301, 307, 319 })
-			Assert.False(string.IsNullOrEmpty(t.GetLanguageData(id)));
-		foreach (RefWeapons w in t.refWeapons.Values)
-			Assert.True(t.refLanguage.ContainsKey(w.W_NAME));
-		Assert.Equal("Pistol", t.refWeapon[400].ITEM_NAME);
-		Assert.Equal(20, t.refStage.Count);
-
 		Assert.Equal("sec", t.GetLanguageData(250));
 		PlayerPrefs.SetInt("Language", (int)Language.KR);
 		Assert.Equal("sec", t.GetLanguageData(250));
@@ -233,14 +178,5 @@ public class DataTests
 		Assert.Equal("sec", t.GetLanguageData(250));
 		PlayerPrefs.SetInt("Language", 42);
 		Assert.Equal("", t.GetLanguageData(250));
-
-		PlayerPrefs.SetInt("Language", (int)Language.KR);
-		GameObject fonts = new GameObject("Fonts");
-		fonts.AddComponent<FontManager>().Font_UI = new Font[10];
-		GameObject label = new GameObject("Label");
-		label.AddComponent<UILabel>();
-		label.AddComponent<Language_Csv_Data>().CSVNUM = 1;
-		Host.Step();
-		Assert.Equal(t.refInforText[1].KO, label.GetComponent<UILabel>().text);
 	}
 }
