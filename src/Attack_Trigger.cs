@@ -92,8 +92,8 @@ public class Attack_Trigger : MonoBehaviour
 					// side.
 					if (PlayerPrefs.GetInt("texton1") == 0)
 					{
-						// Only the displayed number changes for a critical. GetDamage below still
-						// sends the plain Damage.
+						// The blast deals the damage with its own critical roll; this number shows
+						// this projectile's roll.
 						if (!Critical_Bool)
 						{
 							GameObject gameObject2 = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[0], other.transform.position + vector2, InGameZombieManager.instance.TEXT_DAMAGE[0].transform.rotation) as GameObject;
@@ -114,7 +114,7 @@ public class Attack_Trigger : MonoBehaviour
 					{
 						Object.Instantiate(FX_HIT, transform.position, transform.rotation);
 					}
-					other.gameObject.SendMessage("GetDamage", Damage, SendMessageOptions.DontRequireReceiver);
+					other.gameObject.SendMessage("GetDamage", Critical_Bool ? Critical_Damage : Damage, SendMessageOptions.DontRequireReceiver);
 					if (PlayerPrefs.GetInt("texton1") == 0)
 					{
 						if (!Critical_Bool)

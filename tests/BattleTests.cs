@@ -302,16 +302,16 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Projectiles_CriticalShowsRaisedDamage_NotForWeapons()
+	public void Projectiles_CriticalDealsAndShowsRaisedDamage_NotForWeapons()
 	{
 		Battle();
 		G.Critical_Persent = 100;
 		G.Critical_Damage = 30;
-		Shoot("Bim_Bullet", new Vector3(-1.2f, 1f), Pos("Human_0"), 50);
+		Shoot("Bim_Bullet", new Vector3(-1.2f, 1f), Pos("Human_0"), 40);
 		Sec(1f);
-		Assert.Equal(10, Hp("Human_0"));
+		Assert.Equal(60 - 52, Hp("Human_0"));
 		GameObject t = GameObject.FindGameObjectsWithTag("UI_TEXT").Single(g => g.name == "Text_Critical(Clone)");
-		Assert.Equal("65", t.GetComponent<UI_TEXT_Ingame>().Label_TEXT.text);
+		Assert.Equal("52", t.GetComponent<UI_TEXT_Ingame>().Label_TEXT.text);
 		Assert.Equal(Pos("Human_0").y + 0.15f, t.transform.position.y, 3);
 		Shoot("Bim_Weapon", new Vector3(1.2f, 1f), Pos("Human_2"), 50);
 		Sec(1f);
