@@ -22,6 +22,10 @@ public static class BattleScene
 		game.AddComponent<AudioSource>();
 		GameScript_InGame gs = game.AddComponent<GameScript_InGame>();
 		game.AddComponent<InGameStageManager>();
+		GameObject music = Obj("InGameBgm", null, 0f, 0f);
+		InGameBgm bgm = music.AddComponent<InGameBgm>();
+		bgm.thisaudio = music.AddComponent<AudioSource>();
+		bgm.thisaudio.clip = Clips("InGameBgm", 1)[0];
 
 		EffectManager_GamePlay ef = game.AddComponent<EffectManager_GamePlay>();
 		ef.EffectObject_ = Fxs("FX_Spark");
@@ -101,6 +105,7 @@ public static class BattleScene
 		{
 			GameObject v = Obj("Vehicle_" + w, null, -2.4f + 0.8f * w, -4.5f);
 			v.AddComponent<AudioSource>();
+			v.AddComponent<EFFECT_GAME>();
 			Weapon_Vehicle wv = v.AddComponent<Weapon_Vehicle>();
 			wv.NUM_WEAPON = w;
 			wv.OB_VEHICLE = Obj("Turret", v.transform, 0f, 0f);

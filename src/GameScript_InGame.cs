@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class GameScript_InGame : MonoBehaviour
@@ -25,6 +26,10 @@ public class GameScript_InGame : MonoBehaviour
 	public GameObject[] Buttons;
 	public bool WeaponMode;
 	bool dirty;
+
+	// seconds from the battle's end to the lobby
+	public float Wait_End_Time = 2f;
+	bool Game_End;
 
 	void Awake()
 	{
@@ -60,6 +65,9 @@ public class GameScript_InGame : MonoBehaviour
 		Added_At_Speed = db.GetData_Building_Data(3);
 		Critical_Persent = db.GetData_Building_Data(4);
 		Critical_Damage = CRITICAL_DAMAGE_BASE + db.GetData_Building_Data(5);
+
+		// the battle's own music (InGameBgm) plays; the kept lobby music stays muted
+		BGM_MANAGER.instance.Set_Bgm(1, 0);
 	}
 
 	public void BuildZombie()
@@ -88,6 +96,10 @@ public class GameScript_InGame : MonoBehaviour
 	void Update()
 	{
 		if (dirty) { dirty = false; Refresh(); }
+		if (!Game_End)
+		{
+			Check_End();
+		}
 		if (!Input.GetMouseButtonDown(0)) return;
 		Vector3 p = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		p.z = 0f;
@@ -116,10 +128,65 @@ public class GameScript_InGame : MonoBehaviour
 	{
 		int z = ZombieIndex[Btn_State];
 		GameObject go = (GameObject)Object.Instantiate(InGameZombieManager.instance.OB_Zombie[z], at, Quaternion.identity);
+		Object.Instantiate(InGameZombieManager.instance.SFX_BUILD, at, Quaternion.identity);
+		Object.Instantiate(InGameZombieManager.instance.SFX_DUST, at, Quaternion.identity);
 		int lv = Singleton<DataManager>.Instance.gameData.zombie_lv[z];
 		RefZombie r = DataTableManager.Instance.refZombie[z];
 		Zombie_InGame u = go.GetComponent<Zombie_InGame>();
 		u.Set_Z_Index(z);
 		u.Set_Z_Data(new float[] { DataBaseScript.instance.GetZombieDamage(z, lv), r.ITEM_ATSPEED, DataBaseScript.instance.GetZombieHealth(z, lv), r.ITEM_MOVESPEED });
+	}
+
+	// Win: no GORE and no HUMAN left. Loss: no unit on the field and nothing left in the slots.
+	void Check_End()
+	{
+		if (GameObject.FindGameObjectWithTag("GORE") == null && GameObject.FindGameObjectWithTag("HUMAN") == null)
+		{
+			Game_End = true;
+			// practice ("test_mode" 1) pays and records nothing
+			if (PlayerPrefs.GetInt("test_mode") != 1)
+			{
+				Stage_Clear();
+			}
+			StartCoroutine("Back_To_Lobby");
+			return;
+		}
+		if (Field_Zombie > 0)
+		{
+			return;
+		}
+		foreach (int zombieNumber in ZombieNumber)
+		{
+			if (zombieNumber > 0)
+			{
+				return;
+			}
+		}
+		Game_End = true;
+		StartCoroutine("Back_To_Lobby");
+	}
+
+	// the stage row pays its gold and bone; the clear is recorded and saved at once
+	void Stage_Clear()
+	{
+		RefStage stage = InGameStageManager.instance.Stage;
+		GameData gameData = Singleton<DataManager>.Instance.gameData;
+		int gameMode = PlayerPrefs.GetInt("GameMode");
+		int gameStage = PlayerPrefs.GetInt("GameStage");
+		PlayerPrefs.SetInt("GetGold", stage.STAGE_GETGOLD);
+		PlayerPrefs.SetInt("GetBone", stage.STAGE_GETBONE);
+		gameData.money += stage.STAGE_GETGOLD;
+		gameData.bone += stage.STAGE_GETBONE;
+		if (gameData.Maxstageclear[gameMode] < gameStage)
+		{
+			gameData.Maxstageclear[gameMode] = gameStage;
+		}
+		Singleton<DataManager>.Instance.SaveData_Not_Limited();
+	}
+
+	IEnumerator Back_To_Lobby()
+	{
+		yield return new WaitForSeconds(Wait_End_Time);
+		Application.LoadLevel("GamePlay");
 	}
 }

@@ -6,6 +6,7 @@ public class InGameStageManager : MonoBehaviour
 	public static InGameStageManager instance;
 
 	public int Lv;
+	public RefStage Stage;
 
 	void Awake()
 	{
@@ -14,6 +15,7 @@ public class InGameStageManager : MonoBehaviour
 		// GameMode 0 plays the stage table, 1 the boss table, 2 the alien table.
 		DataTableManager t = DataTableManager.Instance;
 		Dictionary<int, RefStage>[] tables = { t.refStage, t.refStage_B, t.refStage_A };
-		Lv = tables[PlayerPrefs.GetInt("GameMode")][PlayerPrefs.GetInt("GameStage")].STAGE_LV;
+		Stage = tables[PlayerPrefs.GetInt("GameMode")][PlayerPrefs.GetInt("GameStage")];
+		Lv = Stage.STAGE_LV;
 	}
 }

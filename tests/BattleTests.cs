@@ -60,6 +60,8 @@ public class BattleTests
 		Assert.Equal(-3f, u.transform.position.y, 3);
 		Assert.Equal(2, G.ZombieNumber[0]);
 		Assert.Equal(1, G.Field_Zombie);
+		Assert.Single(Copies("SFX_Build"));
+		Assert.Single(Copies("SFX_Dust"));
 		Assert.Equal("2", Get<Btn_Zombie_InGame>("Btn_Zombie_0").L_Num.text);
 		Sec(1f);
 		Assert.Equal(1, u.State);
@@ -418,6 +420,10 @@ public class BattleTests
 		G.WeaponNumber[0] = 0;
 		Tap(0f, 3f);
 		Assert.Equal(2, Copies("FX_Muzzle").Length);
+		PlayerPrefs.SetInt("effectoff", 1);
+		Host.Load("4_Loading_togame");
+		Do("click Btn_Weapon_0", "tap 0 3");
+		Assert.Equal(2, Host.Sounds.Count(s => s == "SFX_SHOT0"));
 		NoError();
 	}
 
@@ -453,6 +459,56 @@ public class BattleTests
 		Assert.Equal(0, G.Weapon_State);
 		Do("click Btn_Weapon_0");
 		Assert.Equal(Color.green, w0.S_Flame.color);
+		NoError();
+	}
+
+	// The last GORE and HUMAN targets fall to the game's own damage.
+	static void KillTargets()
+	{
+		Do("send Gore_0 GetDamage 1", "send Gore_0 GetDamage 1", "send Gore_0 GetDamage 1", "send Human_0 GetDamage 60", "send Human_1 GetDamage 60", "send Human_2 GetDamage 60");
+	}
+
+	[Fact]
+	public void End_WinPaysTheRowAndOpensTheNextStage_BattleMusicMeanwhile()
+	{
+		Battle(d => PlayerPrefs.SetInt("unlock_hunting", 1));
+		Assert.Contains("InGameBgm0", Host.Sounds);
+		Assert.True(BGM_MANAGER.instance.thisaudio.mute);
+		RefStage row = DataTableManager.Instance.refStage[1];
+		KillTargets();
+		Sec(1.5f);
+		Assert.Equal("4_Loading_togame", Application.loadedLevelName);
+		Assert.Equal(row.STAGE_GETGOLD, PlayerPrefs.GetInt("GetGold"));
+		Sec(0.6f);
+		Assert.Equal("GamePlay", Application.loadedLevelName);
+		Assert.Equal(100 + row.STAGE_GETGOLD, Game_Script_GZ.instance.Money);
+		Assert.Equal(row.STAGE_GETBONE, Game_Script_GZ.instance.Bone);
+		Assert.Equal(1, D.Maxstageclear[0]);
+		Assert.False(BGM_MANAGER.instance.thisaudio.mute);
+		Do("click Tab_Hunting");
+		Assert.True(Get<BTN_STAGE>("Stage_2").Active_This);
+		Assert.False(Get<BTN_STAGE>("Stage_3").Active_This);
+		NoError();
+	}
+
+	[Fact]
+	public void End_PracticeWinAndLossPayNothing()
+	{
+		Battle(null, "send Lobby topractice_mutant", "send Lobby playgame_boss 1");
+		KillTargets();
+		Sec(2.1f);
+		Assert.Equal("GamePlay", Application.loadedLevelName);
+		Assert.Equal(0, PlayerPrefs.GetInt("GetGold"));
+		Assert.Equal(new[] { 100, 0, 0 }, new[] { D.money, D.bone, D.Maxstageclear[1] });
+		Battle(d => { Array.Clear(d.Zombie, 2, 4); d.Zombie[1] = 1; });
+		Tap(0f, -3f);
+		Host.Run(2);
+		Shoot("Bim_Human", new Vector3(0f, -2f), Units.Single().transform.position, 1000);
+		Sec(2f);
+		Assert.Equal("4_Loading_togame", Application.loadedLevelName);
+		Sec(0.5f);
+		Assert.Equal("GamePlay", Application.loadedLevelName);
+		Assert.Equal(new[] { 100, 0, 0 }, new[] { D.money, D.bone, D.Maxstageclear[0] });
 		NoError();
 	}
 
