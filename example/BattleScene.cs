@@ -223,7 +223,6 @@ public static class BattleScene
 	{
 		CircleCollider2D c = go.AddComponent<CircleCollider2D>();
 		c.radius = r;
-		c.isTrigger = true;
 		return c;
 	}
 

@@ -137,7 +137,7 @@ public class BattleTests
 		Tap(-2f, -3f);
 		Zombie_InGame u = Units.Single();
 		u.Persent_Dodge = 100;
-		Shoot("Bim_Human", new Vector3(-2f, -2f), u.transform.position, 20);
+		Shoot("Bim_Human", new Vector3(-2f, -2f, 0f), u.transform.position, 20);
 		Host.Run(4);
 		Assert.Equal(50, u.Hp);
 		Assert.Contains("dodge", Host.Log);
@@ -162,7 +162,7 @@ public class BattleTests
 		int hp = u.Hp;
 		Assert.False(u.HPBAR_ACTIVE.activeSelf);
 		Assert.Equal(1f, u.Hp_Bar.transform.localScale.x, 3);
-		Shoot("Bim_Human", new Vector3(2f, -2f), u.transform.position, 200);
+		Shoot("Bim_Human", new Vector3(2f, -2f, 0f), u.transform.position, 200);
 		Host.Run(5);
 		Assert.Equal(hp - 200, u.Hp);
 		Assert.True(u.HPBAR_ACTIVE.activeSelf);
@@ -179,7 +179,7 @@ public class BattleTests
 		Host.Run(2);
 		Assert.Equal(0, G.ZombieNumber[3]);
 		Assert.Equal(2, G.Field_Zombie);
-		Shoot("Bim_Human", new Vector3(-2f, -2f), b.transform.position, 1000);
+		Shoot("Bim_Human", new Vector3(-2f, -2f, 0f), b.transform.position, 1000);
 		Host.Run(4);
 		Assert.False(b);
 		Assert.Equal(1, G.Field_Zombie);
@@ -247,9 +247,9 @@ public class BattleTests
 	public void Projectiles_ZombieSide_Human_Obstacle_Gore_Text()
 	{
 		Battle();
-		Shoot("Bim_Bullet", new Vector3(-1.2f, 1f), Pos("Human_0"), 7);
-		Shoot("Bim_Bullet", new Vector3(-2f, 0f), Pos("Rock"), 8);
-		Shoot("Bim_Bullet", new Vector3(0f, -1f), Pos("Gore_0"), 9);
+		Shoot("Bim_Bullet", new Vector3(-1.2f, 1f, 0f), Pos("Human_0"), 7);
+		Shoot("Bim_Bullet", new Vector3(-2f, 0f, 0f), Pos("Rock"), 8);
+		Shoot("Bim_Bullet", new Vector3(0f, -1f, 0f), Pos("Gore_0"), 9);
 		Sec(1f);
 		Assert.Equal(53, Hp("Human_0"));
 		Assert.Equal(42, Hp("Rock"));
@@ -262,7 +262,7 @@ public class BattleTests
 		Assert.Equal(3, Host.Sounds.Count(x => x == "SFX_ATTACK0"));
 		PlayerPrefs.SetInt("texton1", 1);
 		PlayerPrefs.SetInt("effectoff", 1);
-		Shoot("Bim_Bullet", new Vector3(1.2f, 1f), Pos("Human_2"), 5);
+		Shoot("Bim_Bullet", new Vector3(1.2f, 1f, 0f), Pos("Human_2"), 5);
 		Sec(1f);
 		Assert.Equal(55, Hp("Human_2"));
 		Assert.Single(Texts("Text_Damage"));
@@ -276,13 +276,13 @@ public class BattleTests
 		Battle();
 		Tap(-1f, -3f);
 		Zombie_InGame u = Units.Single();
-		Shoot("Bim_Human", new Vector3(-1f, -2f), u.transform.position, 12);
-		Shoot("Bim_Both", new Vector3(-1f, -2f), u.transform.position, 30);
-		Shoot("Bim_Human", new Vector3(-2f, 0f), Pos("Rock"), 10);
+		Shoot("Bim_Human", new Vector3(-1f, -2f, 0f), u.transform.position, 12);
+		Shoot("Bim_Both", new Vector3(-1f, -2f, 0f), u.transform.position, 30);
+		Shoot("Bim_Human", new Vector3(-2f, 0f, 0f), Pos("Rock"), 10);
 		GameObject shield = new GameObject("Shield") { tag = "SHIELD" };
 		shield.transform.position = new Vector3(1.5f, -1f, 0f);
 		shield.AddComponent<CircleCollider2D>().radius = 0.3f;
-		GameObject sb = Shoot("Bim_Human", new Vector3(1.5f, 0f), shield.transform.position, 10);
+		GameObject sb = Shoot("Bim_Human", new Vector3(1.5f, 0f, 0f), shield.transform.position, 10);
 		Host.Run(10);
 		Assert.Equal(38, u.Hp);
 		Assert.Equal(new[] { "12" }, Texts("Text_Damage_Zombie"));
@@ -292,8 +292,8 @@ public class BattleTests
 		Assert.Equal(2, Copies("FX_Hit").Length);
 		Assert.Empty(Copies("Bim_Both"));
 		PlayerPrefs.SetInt("texton2", 1);
-		Shoot("Bim_Human", new Vector3(-1f, -2f), u.transform.position, 3);
-		Shoot("Bim_Target", new Vector3(0f, 2f), Pos("Dummy"), 1);
+		Shoot("Bim_Human", new Vector3(-1f, -2f, 0f), u.transform.position, 3);
+		Shoot("Bim_Target", new Vector3(0f, 2f, 0f), Pos("Dummy"), 1);
 		Sec(1.5f);
 		Assert.Equal(35, u.Hp);
 		Assert.Single(Texts("Text_Damage_Zombie"));
@@ -309,13 +309,13 @@ public class BattleTests
 		Battle();
 		G.Critical_Persent = 100;
 		G.Critical_Damage = 30;
-		Shoot("Bim_Bullet", new Vector3(-1.2f, 1f), Pos("Human_0"), 40);
+		Shoot("Bim_Bullet", new Vector3(-1.2f, 1f, 0f), Pos("Human_0"), 40);
 		Sec(1f);
 		Assert.Equal(60 - 52, Hp("Human_0"));
 		GameObject t = GameObject.FindGameObjectsWithTag("UI_TEXT").Single(g => g.name == "Text_Critical(Clone)");
 		Assert.Equal("52", t.GetComponent<UI_TEXT_Ingame>().Label_TEXT.text);
 		Assert.Equal(Pos("Human_0").y + 0.15f, t.transform.position.y, 3);
-		Shoot("Bim_Weapon", new Vector3(1.2f, 1f), Pos("Human_2"), 50);
+		Shoot("Bim_Weapon", new Vector3(1.2f, 1f, 0f), Pos("Human_2"), 50);
 		Sec(1f);
 		Assert.Equal(new[] { "50" }, Texts("Text_Damage"));
 		NoError();
@@ -325,13 +325,13 @@ public class BattleTests
 	public void Projectiles_ExplosionsClustersAndTimedBombs()
 	{
 		Battle();
-		Shoot("Bim_Rocket", new Vector3(-1.2f, 1f), Pos("Human_0"), 20);
+		Shoot("Bim_Rocket", new Vector3(-1.2f, 1f, 0f), Pos("Human_0"), 20);
 		Sec(1f);
 		Attack_Trigger blast = Copies("Blast").Single().GetComponent<Attack_Trigger>();
 		Assert.Equal(20, blast.Damage);
 		Assert.Equal(40, Hp("Human_0"));
 		Assert.Equal(new[] { "20", "20" }, Texts("Text_Damage"));
-		Shoot("Bim_Cluster", new Vector3(1.2f, 1f), Pos("Human_2"), 15);
+		Shoot("Bim_Cluster", new Vector3(1.2f, 1f, 0f), Pos("Human_2"), 15);
 		Sec(0.6f);
 		Assert.Single(Copies("Cluster"));
 		GameObject[] shards = Copies("Bim_Shard");
@@ -503,7 +503,7 @@ public class BattleTests
 		Battle(d => { Array.Clear(d.Zombie, 2, 4); d.Zombie[1] = 1; });
 		Tap(0f, -3f);
 		Host.Run(2);
-		Shoot("Bim_Human", new Vector3(0f, -2f), Units.Single().transform.position, 1000);
+		Shoot("Bim_Human", new Vector3(0f, -2f, 0f), Units.Single().transform.position, 1000);
 		Sec(2f);
 		Assert.Equal("4_Loading_togame", Application.loadedLevelName);
 		Sec(0.5f);

@@ -45,7 +45,7 @@ namespace Prime31
 			Debug.Log("PlayGameServices: score " + score + " to " + leaderboardId);
 		}
 
-		public static void unlockAchievement(string achievementId, bool showsCompletionNotification = true)
+		public static void unlockAchievement(string achievementId)
 		{
 			if (!signedIn || achievements.Contains(achievementId)) return;
 			achievements.Add(achievementId);

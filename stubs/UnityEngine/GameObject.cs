@@ -15,7 +15,6 @@ namespace UnityEngine
 
 		public string tag { get; set; } = "Untagged";
 		public Transform transform { get { return t; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return self; } }
 		public bool activeInHierarchy { get { return !destroyed && self && (t.parent is null || t.parent.gameObject.activeInHierarchy); } }
 

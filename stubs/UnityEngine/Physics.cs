@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public class Collider2D : Behaviour
 	{
-		public bool isTrigger;
 		internal virtual float Reach { get { return 0f; } }
 		internal bool Live { get { return on && !Dead && go.activeInHierarchy; } }
 		internal Rigidbody2D Body
