@@ -37,12 +37,12 @@ public class GameScript_InGame : MonoBehaviour
 
 		GameData data = Singleton<DataManager>.Instance.gameData;
 		int slot = 0;
-		for (int z = 1; z < data.Zombie.Length && slot < ZombieIndex.Length; z++)
+		for (int zombie = 1; zombie < data.Zombie.Length && slot < ZombieIndex.Length; zombie++)
 		{
-			if (data.Zombie[z] > 0)
+			if (data.Zombie[zombie] > 0)
 			{
-				ZombieIndex[slot] = z;
-				ZombieNumber[slot] = data.Zombie[z];
+				ZombieIndex[slot] = zombie;
+				ZombieNumber[slot] = data.Zombie[zombie];
 				slot++;
 			}
 		}
@@ -50,21 +50,21 @@ public class GameScript_InGame : MonoBehaviour
 		int weapons = DataTableManager.Instance.refWeapons.Count;
 		WeaponNumber = new int[weapons];
 		WeaponDamage = new int[weapons];
-		for (int i = 0; i < weapons; i++)
+		for (int weapon = 0; weapon < weapons; weapon++)
 		{
-			int[] w = DataBaseScript.instance.GetData_Weapons(i, data.weapon_Lv[i]);
-			WeaponDamage[i] = w[0];
-			WeaponNumber[i] = w[1];
+			int[] weaponData = DataBaseScript.instance.GetData_Weapons(weapon, data.weapon_Lv[weapon]);
+			WeaponDamage[weapon] = weaponData[0];
+			WeaponNumber[weapon] = weaponData[1];
 		}
 
 		// buildings 0 to 5: damage, HP, move speed, attack speed, critical chance, critical damage (percent)
-		DataBaseScript db = DataBaseScript.instance;
-		Added_Damage = db.GetData_Building_Data(0);
-		Added_Hp = db.GetData_Building_Data(1);
-		Added_Movespeed = db.GetData_Building_Data(2);
-		Added_At_Speed = db.GetData_Building_Data(3);
-		Critical_Persent = db.GetData_Building_Data(4);
-		Critical_Damage = CRITICAL_DAMAGE_BASE + db.GetData_Building_Data(5);
+		DataBaseScript dataBase = DataBaseScript.instance;
+		Added_Damage = dataBase.GetData_Building_Data(0);
+		Added_Hp = dataBase.GetData_Building_Data(1);
+		Added_Movespeed = dataBase.GetData_Building_Data(2);
+		Added_At_Speed = dataBase.GetData_Building_Data(3);
+		Critical_Persent = dataBase.GetData_Building_Data(4);
+		Critical_Damage = CRITICAL_DAMAGE_BASE + dataBase.GetData_Building_Data(5);
 
 		// the battle's own music (InGameBgm) plays; the kept lobby music stays muted
 		BGM_MANAGER.instance.Set_Bgm(1, 0);
@@ -82,28 +82,50 @@ public class GameScript_InGame : MonoBehaviour
 	}
 
 	// the battle buttons send these with their number
-	void Select_Zombie(int n) { Btn_State = n; WeaponMode = false; Refresh(); }
+	void Select_Zombie(int slot_)
+	{
+		Btn_State = slot_;
+		WeaponMode = false;
+		Refresh();
+	}
 
-	void Select_Weapon(int n) { Weapon_State = n; WeaponMode = true; Refresh(); }
+	void Select_Weapon(int weapon_)
+	{
+		Weapon_State = weapon_;
+		WeaponMode = true;
+		Refresh();
+	}
 
 	void Refresh()
 	{
-		foreach (GameObject b in Buttons)
-			if (b.activeSelf) b.SendMessage("SetUI");
+		foreach (GameObject button in Buttons)
+		{
+			if (button.activeSelf)
+			{
+				button.SendMessage("SetUI");
+			}
+		}
 	}
 
 	// a tap hits the shuttle, fires the selected weapon there, or puts a creature of the selected slot there
 	void Update()
 	{
-		if (dirty) { dirty = false; Refresh(); }
+		if (dirty)
+		{
+			dirty = false;
+			Refresh();
+		}
 		if (!Game_End)
 		{
 			Check_End();
 		}
-		if (!Input.GetMouseButtonDown(0)) return;
-		Vector3 p = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		p.z = 0f;
-		RaycastHit2D hit = Physics2D.Raycast(p, Vector2.zero);
+		if (!Input.GetMouseButtonDown(0))
+		{
+			return;
+		}
+		Vector3 tapPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		tapPoint.z = 0f;
+		RaycastHit2D hit = Physics2D.Raycast(tapPoint, Vector2.zero);
 		if (hit && hit.collider.GetComponent<Shuttle_InGame>() != null)
 		{
 			hit.collider.gameObject.SendMessage("HitItem");
@@ -111,14 +133,20 @@ public class GameScript_InGame : MonoBehaviour
 		}
 		if (WeaponMode)
 		{
-			if (WeaponNumber[Weapon_State] <= 0) return;
+			if (WeaponNumber[Weapon_State] <= 0)
+			{
+				return;
+			}
 			WeaponNumber[Weapon_State]--;
-			Vehicles[Weapon_State].Attack(p);
+			Vehicles[Weapon_State].Attack(tapPoint);
 		}
 		else
 		{
-			if (ZombieIndex[Btn_State] == 0 || ZombieNumber[Btn_State] <= 0) return;
-			Spawn(p);
+			if (ZombieIndex[Btn_State] == 0 || ZombieNumber[Btn_State] <= 0)
+			{
+				return;
+			}
+			Spawn(tapPoint);
 		}
 		dirty = true;
 	}
@@ -126,15 +154,15 @@ public class GameScript_InGame : MonoBehaviour
 	// one creature of the selected slot onto the field, with its table stats at its research level
 	void Spawn(Vector3 at)
 	{
-		int z = ZombieIndex[Btn_State];
-		GameObject go = (GameObject)Object.Instantiate(InGameZombieManager.instance.OB_Zombie[z], at, Quaternion.identity);
+		int zombie = ZombieIndex[Btn_State];
+		GameObject unit = (GameObject)Object.Instantiate(InGameZombieManager.instance.OB_Zombie[zombie], at, Quaternion.identity);
 		Object.Instantiate(InGameZombieManager.instance.SFX_BUILD, at, Quaternion.identity);
 		Object.Instantiate(InGameZombieManager.instance.SFX_DUST, at, Quaternion.identity);
-		int lv = Singleton<DataManager>.Instance.gameData.zombie_lv[z];
-		RefZombie r = DataTableManager.Instance.refZombie[z];
-		Zombie_InGame u = go.GetComponent<Zombie_InGame>();
-		u.Set_Z_Index(z);
-		u.Set_Z_Data(new float[] { DataBaseScript.instance.GetZombieDamage(z, lv), r.ITEM_ATSPEED, DataBaseScript.instance.GetZombieHealth(z, lv), r.ITEM_MOVESPEED });
+		int level = Singleton<DataManager>.Instance.gameData.zombie_lv[zombie];
+		RefZombie row = DataTableManager.Instance.refZombie[zombie];
+		Zombie_InGame zombieInGame = unit.GetComponent<Zombie_InGame>();
+		zombieInGame.Set_Z_Index(zombie);
+		zombieInGame.Set_Z_Data(new float[] { DataBaseScript.instance.GetZombieDamage(zombie, level), row.ITEM_ATSPEED, DataBaseScript.instance.GetZombieHealth(zombie, level), row.ITEM_MOVESPEED });
 	}
 
 	// Win: no GORE and no HUMAN left. Loss: no unit on the field and nothing left in the slots.
