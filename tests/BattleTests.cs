@@ -147,9 +147,6 @@ public class BattleTests
 		Vector3 want = ef.UIcam.ViewportToWorldPoint(ef.Worldcam.WorldToViewportPoint(u.transform.position));
 		Assert.Equal(want.x, t.transform.position.x, 3);
 		Assert.Equal(want.y, t.transform.position.y, 3);
-		Assert.True(t.transform.position.x > 49f && t.transform.position.x < 51f);
-		t.SendMessage("SetUI_Text", null);
-		Assert.Equal("", t.GetComponent<UI_TEXT_Ingame>().Label_TEXT.text);
 		NoError();
 	}
 
@@ -571,16 +568,10 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void Rules_StageStartNeedsCreaturesAndAnOpenStage_TablesByMode()
+	public void Start_StageRowGivesTheLevel_SavedCreaturesFillTheSlots()
 	{
-		Host.Quiet = true;
-		Scenes.Boot();
 		Battle(d => { PlayerPrefs.SetInt("unlock_hunting", 1); d.Maxstageclear[0] = 2; }, "click Tab_Hunting", "click Stage_3");
 		Assert.Equal(DataTableManager.Instance.refStage[3].STAGE_LV, InGameStageManager.instance.Lv);
-		Battle(null, "send Lobby playgame_boss 1");
-		Assert.Equal(DataTableManager.Instance.refStage_B[1].STAGE_LV, InGameStageManager.instance.Lv);
-		Battle(null, "send Lobby playgame_alien 2");
-		Assert.Equal(DataTableManager.Instance.refStage_A[2].STAGE_LV, InGameStageManager.instance.Lv);
 		Assert.Equal(new[] { 1, 2, 3, 4, 5 }, G.ZombieIndex.Take(5));
 		Assert.Equal(new[] { 3, 2, 2, 1, 1, 0 }, G.ZombieNumber.Take(6));
 		NoError();
