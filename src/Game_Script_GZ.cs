@@ -1589,10 +1589,10 @@ public class Game_Script_GZ : MonoBehaviour
 			if (DataStreamManager.instance.NowEgg > 0 ) {
 
 				if (EGG_NUMB < MAX_EGG) {
-					MakeZombie_EGG (ZombieNum);
-					// The egg count is reduced after MakeZombie_EGG has already saved, so this
-					// decrement is not in that save.
+					// The egg count is reduced before MakeZombie_EGG saves, so this
+					// decrement is in that save.
 					DataStreamManager.instance.NowEgg--;
+					MakeZombie_EGG (ZombieNum);
 
 					UIEF_W_Script.instance.Make_UI_Effect (0);
 				}
@@ -1960,6 +1960,7 @@ public class Game_Script_GZ : MonoBehaviour
 		Damage_Gun = DataBaseScript.instance.GetLobbyDamage ();
 
 		DataStreamManager.instance.GetDataStream ();
+		DataStreamManager.instance.SetTimeData_Research_data ();
 
 		// These must stay in step with LoadAllData_InDataManager, since both fill the same
 		// thresholds.

@@ -211,6 +211,9 @@ public class Zombie_Script : MonoBehaviour {
 			Game_Script_GZ.instance.NowHaveZombie [ThisNum]--;
 			Instantiate(EffectManager_Game.instance.Effect_1[3] ,transform.position, transform.rotation  ); 
 			
+			if(ThisEgg){
+				Game_Script_GZ.instance.EGG_NUMB--;
+			}
 			Destroy (gameObject);
 		}
 	}

@@ -54,6 +54,7 @@ public class LobbyTests
 		Start();
 		for (int i = 0; i < 6; i++) Do("click Hatch_Egg");
 		Assert.Equal(0, DS.NowEgg);
+		Assert.Equal(0, D.egg);
 		Assert.Equal(5, G.EGG_NUMB);
 		Assert.Equal(5, Tagged("ZOMBIE").Length);
 		Assert.Equal("[FF0000]0[-]/5", G.Label_NormalZombie.text);
@@ -68,6 +69,11 @@ public class LobbyTests
 		Assert.Equal(5, DS.NowEgg);
 		Assert.Equal(0, DS.TimeMakeEgg_Stream);
 		Assert.Equal(1f, G.Sprite_Bar_NormalZombie.fillAmount);
+		DS.NowEgg = 10;
+		for (int i = 0; i < 10; i++) Do("click Hatch_Egg");
+		Do("click Fast_Combine_1", "frames 1");
+		Assert.Equal(1, G.NowHaveZombie[1]);
+		Assert.Equal(0, G.EGG_NUMB);
 		NoErrors();
 	}
 
@@ -597,6 +603,10 @@ public class LobbyTests
 		Assert.True(DS.LB_On[0]);
 		Seconds(10);
 		Assert.Equal(2, G.RAIDTICKET);
+		Reload(d => { d.RaidTicket = 3; d.lab_lv[4] = 4; d.money = 10000; });
+		Do("click Tab_Lab", "click Lab_Up_4");
+		Seconds(601);
+		Assert.Equal(4, G.RAIDTICKET);
 		NoErrors();
 	}
 
