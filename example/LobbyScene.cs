@@ -146,6 +146,7 @@ public static class LobbyScene
 		eg.Effect_Complete = Fx("FX_Complete", 2);
 		eg.Effect_Etc = Fx("FX_Etc", 1);
 		eg.UI_EF_DEVEND = Card<UI_ZombieDevelop>("UI_EF_DEVEND", prefabs).gameObject;
+		Btn("DevEnd_Close", eg.UI_EF_DEVEND, eg.UI_EF_DEVEND, "DesThis");
 		eg.UI_TEXT_NUMBER = new GameObject[] { Card<UI_TEXT_Ingame>("Damage_Text", prefabs).gameObject };
 	}
 
@@ -187,7 +188,8 @@ public static class LobbyScene
 		string[] tabs = { "Zombie", "Lab", "Building", "Weapon", "Shop", "Option", "Hunting", "Book", "Quest", "ZombieResearch", "Research", "ZombieInfo" };
 		for (int i = 0; i < tabs.Length; i++)
 		{
-			GameObject t = Btn("Tab_" + tabs[i], a, lobby, "selectbot", i);
+			// Tab 11 only shows its highlight: its panel opens through Info_Zombie_n (selectbot_zombieupinfor).
+			GameObject t = i < 11 ? Btn("Tab_" + tabs[i], a, lobby, "selectbot", i) : Obj("Tab_" + tabs[i], a);
 			gs.Sprite_Btn_Bot[i] = t.AddComponent<UISprite>();
 			if (i <= 8) Label("Tab_" + tabs[i] + "_Text", t).gameObject.AddComponent<Language_Csv_Data>().CSVNUM = i;
 		}
@@ -346,11 +348,11 @@ public static class LobbyScene
 		gs.Label_Cd_lab = Label("Label_Cd_lab", gs.UI_T_S_2[1]);
 	}
 
-	// Buildings 0..3 (damage, HP, speed, attack speed) with Money, 4..5 (critical) with Bone, 6 with Gem.
+	// The buildings the battle reads: 0..2 (damage, HP, speed) with Money, 3..4 (attack speed, critical chance) with Bone, 5 (critical damage) with Gem.
 	static void BuildBuildings()
 	{
 		string[] fn = { "Building_Upgrade", "Building_Upgrade_2", "Building_Upgrade_3" };
-		int[] type = { 0, 0, 0, 0, 1, 1, 2 };
+		int[] type = { 0, 0, 0, 1, 1, 2 };
 		for (int n = 0; n < type.Length; n++)
 		{
 			Flame_Building_1 c = Card<Flame_Building_1>("Card_Building_" + n, gs.UI_T_S_3[type[n]]);

@@ -509,7 +509,7 @@ public class BattleTests
 		Assert.Equal(DataTableManager.Instance.GetDatatext(3), u.Label_Name.text);
 		Sec(6f);
 		Assert.False(Active("UI_EF_DEVEND(Clone)"));
-		Do("send Lobby FirstCheck_DevZombie 4", "send UI_EF_DEVEND(Clone) DesThis");
+		Do("send Lobby FirstCheck_DevZombie 4", "click DevEnd_Close");
 		Assert.False(Active("UI_EF_DEVEND(Clone)"));
 		NoError();
 	}

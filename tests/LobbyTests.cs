@@ -369,11 +369,11 @@ public class LobbyTests
 		Assert.Equal("+2% -> [99ff00]+4%[-]", Find<Flame_Building_1>("Card_Building_0").s_infor.text);
 		Do("click Building_Up_1");
 		Assert.Equal(0, D.building_lv[1]);
-		Do("click Building_Bone_Tab", "click Building_Up_4", "click Building_Gem_Tab", "click Building_Up_6");
+		Do("click Building_Bone_Tab", "click Building_Up_4", "click Building_Gem_Tab", "click Building_Up_5");
 		Assert.Equal(10, G.Bone);
 		Assert.Equal(10, G.Gem);
 		Assert.Equal(1, D.building_lv[4]);
-		Assert.Equal(1, D.building_lv[6]);
+		Assert.Equal(1, D.building_lv[5]);
 		NoErrors();
 	}
 
