@@ -34,6 +34,7 @@ public static class Program
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return true;
 		Dictionary<string, string> before = Snapshot();
+		int heard = Host.Sounds.Count;
 		switch (w[0])
 		{
 			case "quit": return false;
@@ -87,6 +88,8 @@ public static class Program
 			string was = string.IsNullOrEmpty(old) ? "none" : old, now = kv.Value == "" ? "none" : kv.Value;
 			if (was != now) changes.Add(kv.Key + " " + was + " -> " + now);
 		}
+		// The sounds the command played (audible ones, as the stand-in records them), repeats counted.
+		if (Host.Sounds.Count > heard) changes.Add("sounds " + string.Join(" ", Host.Sounds.Skip(heard).GroupBy(x => x).Select(x => x.Count() > 1 ? x.Key + " x" + x.Count() : x.Key)));
 		if (changes.Count > 0) Console.WriteLine("  " + string.Join(", ", changes));
 		return true;
 	}
@@ -180,7 +183,9 @@ public static class Program
 	public static string Show()
 	{
 		List<string> o = new List<string>();
-		o.Add("scene " + Application.loadedLevelName + "  time " + Time.time.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+		AudioSource music = BGM_MANAGER.instance.thisaudio;
+		o.Add("scene " + Application.loadedLevelName + "  time " + Time.time.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)
+			+ "  music " + (!music.isPlaying ? "stopped" : music.mute ? "muted" : "playing"));
 		Game_Script_GZ g = Lobby;
 		if (g == null)
 		{
