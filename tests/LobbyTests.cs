@@ -79,6 +79,7 @@ public class LobbyTests
 		Start();
 		for (int i = 0; i < 6; i++) Do("click Hatch_Egg");
 		Assert.Equal(0, DS.NowEgg);
+		Assert.Equal(0, D.egg);
 		Assert.Equal(5, G.EGG_NUMB);
 		Assert.Equal(5, Tagged("ZOMBIE").Length);
 		Assert.Equal("[FF0000]0[-]/5", G.Label_NormalZombie.text);
@@ -93,6 +94,11 @@ public class LobbyTests
 		Assert.Equal(5, DS.NowEgg);
 		Assert.Equal(0, DS.TimeMakeEgg_Stream);
 		Assert.Equal(1f, G.Sprite_Bar_NormalZombie.fillAmount);
+		DS.NowEgg = 10;
+		for (int i = 0; i < 10; i++) Do("click Hatch_Egg");
+		Do("click Fast_Combine_1", "frames 1");
+		Assert.Equal(1, G.NowHaveZombie[1]);
+		Assert.Equal(0, G.EGG_NUMB);
 		NoErrors();
 	}
 
@@ -388,11 +394,11 @@ public class LobbyTests
 		Assert.Equal("+2% -> [99ff00]+4%[-]", Find<Flame_Building_1>("Card_Building_0").s_infor.text);
 		Do("click Building_Up_1");
 		Assert.Equal(0, D.building_lv[1]);
-		Do("click Building_Bone_Tab", "click Building_Up_4", "click Building_Gem_Tab", "click Building_Up_6");
+		Do("click Building_Bone_Tab", "click Building_Up_4", "click Building_Gem_Tab", "click Building_Up_5");
 		Assert.Equal(10, G.Bone);
 		Assert.Equal(10, G.Gem);
 		Assert.Equal(1, D.building_lv[4]);
-		Assert.Equal(1, D.building_lv[6]);
+		Assert.Equal(1, D.building_lv[5]);
 		NoErrors();
 	}
 
@@ -622,6 +628,10 @@ public class LobbyTests
 		Assert.True(DS.LB_On[0]);
 		Seconds(10);
 		Assert.Equal(2, G.RAIDTICKET);
+		Reload(d => { d.RaidTicket = 3; d.lab_lv[4] = 4; d.money = 10000; });
+		Do("click Tab_Lab", "click Lab_Up_4");
+		Seconds(601);
+		Assert.Equal(4, G.RAIDTICKET);
 		NoErrors();
 	}
 
