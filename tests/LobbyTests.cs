@@ -187,6 +187,10 @@ public class LobbyTests
 		Assert.Equal(1, G.NowHaveZombie[2]);
 		Assert.False(Active("ZVirus_Make_3"));
 		Assert.Equal("???", Find<Flame_Zombie_Build_Zvirus>("Card_ZVirus_3").s_name.text);
+		Reload(d => { d.food = 40; d.Zombie[1] = 9; });
+		Do("click Tab_Zombie", "click Zombie_ZVirus_Tab", "click ZVirus_Make_2");
+		Assert.Equal(new[] { 40, 1 }, new[] { G.Food, G.NowHaveZombie[2] });
+		Assert.Contains("\"No room for more zombies\"", Messages);
 		NoErrors();
 	}
 
