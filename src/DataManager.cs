@@ -10,6 +10,7 @@ public class DataManager : Singleton<DataManager>
 
 	public GameData gameData = new GameData();
 	float lastSaveTime = -10f;
+	bool savePending;
 
 	void Awake()
 	{
@@ -29,17 +30,27 @@ public class DataManager : Singleton<DataManager>
 		return (GameData)serializer.Deserialize(new StringReader(data));
 	}
 
-	// At most one write a second; the values stay in gameData for the next write.
+	// At most one write a second; one asked for inside the second is kept and made by Update once it has passed.
 	public void SaveData()
 	{
-		if (Time.time - lastSaveTime < 1f) return;
+		if (Time.time - lastSaveTime < 1f)
+		{
+			savePending = true;
+			return;
+		}
 		SaveData_Not_Limited();
+	}
+
+	void Update()
+	{
+		if (savePending && Time.time - lastSaveTime >= 1f) SaveData_Not_Limited();
 	}
 
 	public void SaveData_Not_Limited()
 	{
 		PlayerPrefs.SetString(SAVE_KEY, ToString_Data());
 		lastSaveTime = Time.time;
+		savePending = false;
 	}
 
 	public void SaveData_Cloud()

@@ -67,7 +67,6 @@ public class DataTests
 		Assert.Equal(1, Saved().money);
 		Assert.Equal(2, dm.gameData.money);
 		Host.Run(11);
-		dm.SaveData();
 		Assert.Equal(2, Saved().money);
 		dm.gameData.money = 3;
 		dm.SaveData_Not_Limited();

@@ -40,7 +40,7 @@ public class LobbyTests
 			Start(tutorial: true);
 			Do("click Tutorial_End");
 			Grant();
-			Do("frames 30", "click Make_Zombie");
+			Do("click Make_Zombie", "frames 30");
 			Scenes.Boot();
 			Assert.Equal(10100, G.Money);
 			Assert.Equal(1, G.NowHaveZombie[1]);
