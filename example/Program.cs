@@ -20,7 +20,7 @@ public static class Program
 			Console.WriteLine("> " + line);
 			try
 			{
-				if (!Exec(line)) break;
+				if (!Exec(line)) return;
 			}
 			catch (Exception e)
 			{
@@ -28,6 +28,8 @@ public static class Program
 				Console.WriteLine("EXCEPTION: " + e.GetType().Name + ": " + e.Message);
 			}
 		}
+		// The input has ended: the player closes.
+		Application.Quit();
 	}
 
 	// Runs one command line; false on quit.
@@ -39,7 +41,7 @@ public static class Program
 		int heard = Host.Sounds.Count;
 		switch (w[0])
 		{
-			case "quit": return false;
+			case "quit": Application.Quit(); return false;
 			case "show": Console.WriteLine(Show()); return true;
 			case "frames": Host.Run(w.Length > 1 ? int.Parse(w[1]) : 1); break;
 			case "tap":

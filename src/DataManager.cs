@@ -46,6 +46,12 @@ public class DataManager : Singleton<DataManager>
 		if (savePending && Time.time - lastSaveTime >= 1f) SaveData_Not_Limited();
 	}
 
+	// The player closes: a save kept for Update is written now.
+	void OnApplicationQuit()
+	{
+		if (savePending) SaveData_Not_Limited();
+	}
+
 	public void SaveData_Not_Limited()
 	{
 		PlayerPrefs.SetString(SAVE_KEY, ToString_Data());
@@ -74,5 +80,6 @@ public class DataManager : Singleton<DataManager>
 	{
 		PlayerPrefs.DeleteAll();
 		gameData = new GameData();
+		savePending = false;
 	}
 }

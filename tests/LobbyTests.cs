@@ -40,7 +40,7 @@ public class LobbyTests
 			Start(tutorial: true);
 			Do("click Tutorial_End");
 			Grant();
-			Do("click Make_Zombie", "frames 30");
+			Do("click Make_Zombie", "quit");
 			Scenes.Boot();
 			Assert.Equal(10100, G.Money);
 			Assert.Equal(1, G.NowHaveZombie[1]);

@@ -382,6 +382,13 @@ namespace UnityEngine
 			}
 		}
 
+		// A message to the scripts of every live active object, as Unity sends OnApplicationQuit when the player closes.
+		internal static void SendAll(string name)
+		{
+			bool got = false;
+			foreach (GameObject g in objects.ToArray()) if (!g.destroyed) Deliver(g, name, null, false, false, ref got);
+		}
+
 		// Messages by method name, private ones included, to the scripts of active objects.
 		internal static void Send(GameObject g, string name, object value, bool hasValue, SendMessageOptions options, bool down)
 		{

@@ -49,7 +49,7 @@ namespace UnityEngine
 
 		// Inside a frame or a scene build the level is loaded when that ends, else at once.
 		public static void LoadLevel(string name) { Host.LoadLevel(name); }
-		public static void Quit() { Host.QuitCalled = true; Debug.Log("Application.Quit"); }
+		public static void Quit() { Host.QuitCalled = true; Debug.Log("Application.Quit"); Host.SendAll("OnApplicationQuit"); }
 		public static void OpenURL(string url) { Host.OpenedUrls.Add(url); Debug.Log("Application.OpenURL " + url); }
 	}
 
