@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -437,14 +438,14 @@ public class DataTableManager : MonoBehaviour
     void AddDictionaryRefZombie(string[] str)
     {
         // Expects 13 columns. A shorter row throws IndexOutOfRangeException, and extra columns are
-        // ignored. Convert.ToSingle parses with the device's current culture.
+        // ignored. Decimals are read with a dot, whatever the device's culture.
         refZombie.Add(Convert.ToInt32(str[0]), new RefZombie()
         {
             ITEM_NAME = Convert.ToString(str[1]),
             ITEM_UNLOCK = Convert.ToString(str[2]),
             ITEM_DAMAGE = Convert.ToInt32(str[3]),
-            ITEM_ATSPEED = Convert.ToSingle(str[4]),
-            ITEM_MOVESPEED = Convert.ToSingle(str[5]),
+            ITEM_ATSPEED = Convert.ToSingle(str[4], CultureInfo.InvariantCulture),
+            ITEM_MOVESPEED = Convert.ToSingle(str[5], CultureInfo.InvariantCulture),
             ITEM_HP = Convert.ToInt32(str[6]),
             ITEM_BUY_PRICE = Convert.ToInt32(str[7]),
             ITEM_UPGRADE_PRICE = Convert.ToInt32(str[8]),
@@ -483,7 +484,7 @@ public class DataTableManager : MonoBehaviour
             ITEM_NAME = Convert.ToString(str[1]),
             ITEM_UNLOCK = Convert.ToString(str[2]),
             ITEM_DAMAGE = Convert.ToInt32(str[3]),
-            ITEM_FIRERATE = Convert.ToSingle(str[4]),
+            ITEM_FIRERATE = Convert.ToSingle(str[4], CultureInfo.InvariantCulture),
             ITEM_BUYPRICE = Convert.ToInt32(str[5]),
             ITEM_UPGRADEPRICE = Convert.ToInt32(str[6]),
             ITEM_ETC = Convert.ToString(str[7])
@@ -497,7 +498,7 @@ public class DataTableManager : MonoBehaviour
             ITEM_NAME = Convert.ToString(str[1]),
             ITEM_UNLOCK = Convert.ToString(str[2]),
             ITEM_DAMAGE = Convert.ToInt32(str[3]),
-            ITEM_FIRERATE = Convert.ToSingle(str[4]),
+            ITEM_FIRERATE = Convert.ToSingle(str[4], CultureInfo.InvariantCulture),
             ITEM_BUYPRICE = Convert.ToInt32(str[5]),
             ITEM_UPGRADEPRICE = Convert.ToInt32(str[6]),
             ITEM_ETC = Convert.ToString(str[7])
@@ -511,7 +512,7 @@ public class DataTableManager : MonoBehaviour
             ITEM_NAME = Convert.ToString(str[1]),
             ITEM_UNLOCK = Convert.ToString(str[2]),
             ITEM_DAMAGE = Convert.ToInt32(str[3]),
-            ITEM_FIRERATE = Convert.ToSingle(str[4]),
+            ITEM_FIRERATE = Convert.ToSingle(str[4], CultureInfo.InvariantCulture),
             ITEM_BUYPRICE = Convert.ToInt32(str[5]),
             ITEM_UPGRADEPRICE = Convert.ToInt32(str[6]),
             ITEM_ETC = Convert.ToString(str[7])
@@ -525,7 +526,7 @@ public class DataTableManager : MonoBehaviour
             ITEM_NAME = Convert.ToString(str[1]),
             ITEM_UNLOCK = Convert.ToString(str[2]),
             ITEM_DAMAGE = Convert.ToInt32(str[3]),
-            ITEM_FIRERATE = Convert.ToSingle(str[4]),
+            ITEM_FIRERATE = Convert.ToSingle(str[4], CultureInfo.InvariantCulture),
             ITEM_BUYPRICE = Convert.ToInt32(str[5]),
             ITEM_UPGRADEPRICE = Convert.ToInt32(str[6]),
             ITEM_ETC = Convert.ToString(str[7])
@@ -627,8 +628,8 @@ public class DataTableManager : MonoBehaviour
             ITME_BTYPE = Convert.ToByte(str[5]),
             ITEM_DAMAGE = Convert.ToInt32(str[6]),
             ITEM_CLIP = Convert.ToInt32(str[7]),
-            ITEM_ATSPEED1 = Convert.ToSingle(str[8]),
-            ITEM_ATSPEED2 = Convert.ToSingle(str[9]),
+            ITEM_ATSPEED1 = Convert.ToSingle(str[8], CultureInfo.InvariantCulture),
+            ITEM_ATSPEED2 = Convert.ToSingle(str[9], CultureInfo.InvariantCulture),
             ITEM_SCOPE = Convert.ToInt32(str[10]),
             ITEM_NOISE = Convert.ToInt32(str[11]),
             ITEM_PRICE = Convert.ToInt32(str[12])
@@ -696,9 +697,7 @@ public class MADUtils
     //csv 파일 불러올때 딕셔너리에 넣어줄때 쓰는 함수
     public static void CSVLoad(TextAsset csvFile, AddDictionary addDictionary)
     {
-        // Lines are split only on '\n'. With CRLF line ends, a '\r' stays on the last field of
-        // each row, which is the GE text here. Integer parsing still accepts that trailing
-        // whitespace.
+        // Lines are split on '\n'; a '\r' left by CRLF line ends is cut from each line below.
         string[] parsedCSV = csvFile.text.Split('\n');
         string[] value = null;
 
@@ -707,9 +706,10 @@ public class MADUtils
         {
             // Commas are never treated as quoted, so a text cell containing a comma shifts every
             // later column of that row.
-            value = parsedCSV[i].Split(',');
-            // Called for every line, including an empty last line left by a trailing newline. That
-            // line gives a single empty field, and converting the key then throws FormatException.
+            string line = parsedCSV[i].TrimEnd('\r');
+            // An empty line, such as the last one that a trailing newline leaves, holds no row.
+            if (line.Length == 0) continue;
+            value = line.Split(',');
             addDictionary(value);
         }
     }

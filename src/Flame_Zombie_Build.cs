@@ -104,6 +104,7 @@ public class Flame_Zombie_Build : MonoBehaviour {
 		if(Singleton<DataManager>.Instance.gameData.zombie_unlock[Zombie_Num]) {
 			
 			//색상 변경
+			s_name.color = Color.white;
 			s_damage.color = Color.white;
 			s_hp.color = Color.white;
 			s_movespeed.color = Color.white;

@@ -272,10 +272,10 @@ public class Game_Script_GZ : MonoBehaviour
 		DataManager.Instance.gameData.LastTime_Buff = DataStreamManager.instance.TimeBuff;
 		DataManager.Instance.gameData.LastTime_Etc = DataStreamManager.instance.Time_LB;
 
-		// Play time is added to the saved total and then cleared, so the same seconds are never
-		// counted twice.
+		// Whole seconds of play time are added to the saved total and taken off, so the same
+		// seconds are never counted twice and the fraction is kept for the next save.
 		DataManager.Instance.gameData.Infor_PlayTime += (int)DataStreamManager.instance.Added_Playtime;
-		DataStreamManager.instance.Added_Playtime = 0;
+		DataStreamManager.instance.Added_Playtime -= (int)DataStreamManager.instance.Added_Playtime;
 
 		// This is the normal save path. The _Unlimit variant differs only in calling
 		// SaveData_Not_Limited.
@@ -307,7 +307,7 @@ public class Game_Script_GZ : MonoBehaviour
 		DataManager.Instance.gameData.LastTime_Etc = DataStreamManager.instance.Time_LB;
 
 		DataManager.Instance.gameData.Infor_PlayTime += (int)DataStreamManager.instance.Added_Playtime;
-		DataStreamManager.instance.Added_Playtime = 0;
+		DataStreamManager.instance.Added_Playtime -= (int)DataStreamManager.instance.Added_Playtime;
 
 		DataManager.Instance.SaveData_Not_Limited ();
 
@@ -1247,6 +1247,9 @@ public class Game_Script_GZ : MonoBehaviour
 	// 좀비 버튼 생성
 	public void MakeZombie_Btn (int Zomn)
 	{
+		if (Mixing == true) {
+			return;
+		}
 		// The lock is indexed by the input tier, Zomn-1. A locked tier shows a failure message
 		// instead of being consumed.
 		if (DataManager.Instance.gameData.zombie_mix_lock [Zomn-1] == false) {

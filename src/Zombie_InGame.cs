@@ -165,6 +165,8 @@ public class Zombie_InGame : MonoBehaviour
 	/// </summary>
 	void GetDamage(int Damage_)
 	{
+		// A unit already dead this frame waits for Destroy and takes no further hit.
+		if (Hp <= 0) return;
 
 		// Random.Range with int arguments excludes the upper bound, so rolls run from 1 to 99. A
 		// dodge chance of 10 succeeds on 10 of 99 rolls.
@@ -542,12 +544,12 @@ public class Zombie_InGame : MonoBehaviour
 
 
 	/// <summary>
-	/// Cancels the current action by restarting the search. Attack coroutines already running still
-	/// check State == 2 and abort.
+	/// Cancels the current action by restarting the search and stopping a running Attack.
 	/// </summary>
 	public void Reset_State()
 	{
 
+		StopCoroutine("Attack");
 		State = 0;
 
 		// The effect is parented to the unit so it follows the unit and is destroyed with it.

@@ -272,7 +272,9 @@ namespace UnityEngine
 				return null;
 			}
 			if (!m.go.activeInHierarchy) return StartCoroutine(m, null);
-			return StartCoroutine(m, (IEnumerator)Invoke(mi, m, args));
+			Coroutine co = StartCoroutine(m, (IEnumerator)Invoke(mi, m, args));
+			if (co != null) co.name = name;
+			return co;
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour m, IEnumerator routine)
@@ -289,9 +291,9 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour m)
+		internal static void StopCoroutines(MonoBehaviour m, string name = null)
 		{
-			foreach (Coroutine co in routines) if (ReferenceEquals(co.owner, m)) co.done = true;
+			foreach (Coroutine co in routines) if (ReferenceEquals(co.owner, m) && (name == null || co.name == name)) co.done = true;
 		}
 
 		static void Advance(bool atEnd)
