@@ -176,6 +176,8 @@ public class BattleTests
 		Host.Run(2);
 		Assert.Equal(0, G.ZombieNumber[3]);
 		Assert.Equal(2, G.Field_Zombie);
+		// two hits in one frame: the unit dies once
+		Shoot("Bim_Human", new Vector3(-2f, -2f, 0f), b.transform.position, 1000);
 		Shoot("Bim_Human", new Vector3(-2f, -2f, 0f), b.transform.position, 1000);
 		Host.Run(4);
 		Assert.False(b);
@@ -232,6 +234,12 @@ public class BattleTests
 		Tap(0f, 0f);
 		Zombie_InGame m = Units.Single(z => z != u);
 		Sec(1.2f);
+		Assert.Equal(2, m.State);
+		// a reset in the wind-up, target still in range: the old attack does not fire
+		int gore = Hp("Gore_0");
+		m.Reset_State();
+		Sec(1f);
+		Assert.Equal(gore, Hp("Gore_0"));
 		Assert.Equal(2, m.State);
 		UnityEngine.Object.Destroy(GameObject.Find("Gore_0"));
 		Sec(1f);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Xml.Serialization;
 using UnityEngine;
@@ -177,5 +178,27 @@ public class DataTests
 		Assert.Equal("sec", t.GetLanguageData(250));
 		PlayerPrefs.SetInt("Language", 42);
 		Assert.Equal("", t.GetLanguageData(250));
+	}
+
+	[Fact]
+	public void Tables_Load_FileEndingInANewline_DecimalsWithADotInAnyCulture()
+	{
+		CultureInfo was = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			Host.Reset();
+			Host.Quiet = true;
+			DataTableManager t = new GameObject("Managers").AddComponent<DataTableManager>();
+			Scenes.BindTables(t);
+			t.csv_Language = new TextAsset(t.csv_Language.text + "\n");
+			Host.Step();
+			Assert.Equal(0.4f, t.refZombie[1].ITEM_MOVESPEED);
+			Assert.Equal(0.5f, t.refWeapon[400].ITEM_ATSPEED1);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = was;
+		}
 	}
 }
