@@ -45,8 +45,8 @@ public class EffectManager : MonoBehaviour
 
 	void ShowMessage(GameObject prefab_, string text_)
 	{
-		GameObject ob_ = (GameObject)Instantiate(prefab_);
-		ob_.GetComponent<Label_Message>().SetLabelMessage(text_);
-		Destroy(ob_, Message_Time);
+		GameObject message_ = (GameObject)Instantiate(prefab_);
+		message_.GetComponent<Label_Message>().SetLabelMessage(text_);
+		Destroy(message_, Message_Time);
 	}
 }
