@@ -23,42 +23,42 @@ public class EffectManager_Game : MonoBehaviour
 		instance = this;
 	}
 	
-	public void Make_Effect_Complete(int numb_, int ef_numb)
+	public void Make_Effect_Complete(int research_, int ef_numb)
 	{
-		int GetNumb = 0;
+		int box_ = 0;
 		
-		switch(numb_)
+		switch(research_)
 		{
 			case 0:
-			   GetNumb = 6;
+			   box_ = 6;
 			   break;
 			case 1:
-			   GetNumb = 7;
+			   box_ = 7;
 			   break;
 			case 2:
-			   GetNumb = 8;
+			   box_ = 8;
 			   break;
 			case 3:
-			   GetNumb = 9;
+			   box_ = 9;
 			   break;
 			
 			case 4:
-			   GetNumb = 1;
+			   box_ = 1;
 			   break;
 			case 5:
-			   GetNumb = 2;
+			   box_ = 2;
 			   break;
 			case 6:
-			   GetNumb = 3;
+			   box_ = 3;
 			   break;
 			case 7:
-			   GetNumb = 4;
+			   box_ = 4;
 			   break;
 			case 8:
-			   GetNumb = 5;
+			   box_ = 5;
 			   break;
 		}
 		
-		Instantiate(Effect_Complete[ef_numb], Buff_SideBtn_Manager.instance.ONOFF_LEFT_STONE_OBJECT_ACTIVE_BOX[GetNumb].transform.position, transform.rotation);
+		Instantiate(Effect_Complete[ef_numb], Buff_SideBtn_Manager.instance.ONOFF_LEFT_STONE_OBJECT_ACTIVE_BOX[box_].transform.position, transform.rotation);
 	}
 }
