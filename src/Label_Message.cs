@@ -4,9 +4,9 @@ public class Label_Message : MonoBehaviour {
 
     public UILabel Label_This;
 
-    public void SetLabelMessage( string GetStringData)
+    public void SetLabelMessage( string message)
     {
         // Concatenating with string.Empty turns a null argument into an empty label.
-        Label_This.text =string.Empty + GetStringData;
+        Label_This.text =string.Empty + message;
     }
 }
