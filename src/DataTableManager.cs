@@ -699,7 +699,7 @@ public class MADUtils
     {
         // Lines are split on '\n'; a '\r' left by CRLF line ends is cut from each line below.
         string[] parsedCSV = csvFile.text.Split('\n');
-        string[] value = null;
+        string[] fields = null;
 
         // Starts at 1 to skip the header row. A file holding only a header adds nothing.
         for (int i = 1; i < parsedCSV.Length; i++)
@@ -709,8 +709,8 @@ public class MADUtils
             string line = parsedCSV[i].TrimEnd('\r');
             // An empty line, such as the last one that a trailing newline leaves, holds no row.
             if (line.Length == 0) continue;
-            value = line.Split(',');
-            addDictionary(value);
+            fields = line.Split(',');
+            addDictionary(fields);
         }
     }
     public static void DataTableToList()
