@@ -41,8 +41,8 @@ public class Zombie_Script : MonoBehaviour {
 	//체력바 보여주기
 	void SetHpBar (){
 		HPBAR_ACTIVE.SetActive(true);
-		float calc = (float)Hp/(float)Hp_Max;
-		Hp_Bar.transform.localScale = new Vector3(calc , 1, 1);
+		float hpRatio = (float)Hp/(float)Hp_Max;
+		Hp_Bar.transform.localScale = new Vector3(hpRatio , 1, 1);
 	}
 	IEnumerator WaitHpbarSet (){
 		
@@ -123,9 +123,9 @@ public class Zombie_Script : MonoBehaviour {
 	
 	void HitZombie (int getdam_){
 		
-		Vector3 TargetVec = new Vector3 (0, 0.25f ,0f);
-		GameObject effect = Instantiate (EffectManager_Game.instance.UI_TEXT_NUMBER[0] ,transform.position + TargetVec, transform.rotation  )as GameObject; 
-		effect.SendMessage ("SetTextData" ,getdam_ ,SendMessageOptions .DontRequireReceiver  );
+		Vector3 textOffset = new Vector3 (0, 0.25f ,0f);
+		GameObject damageText = Instantiate (EffectManager_Game.instance.UI_TEXT_NUMBER[0] ,transform.position + textOffset, transform.rotation  )as GameObject; 
+		damageText.SendMessage ("SetTextData" ,getdam_ ,SendMessageOptions .DontRequireReceiver  );
 		Instantiate(EffectManager_Game.instance.Effect_1[1] ,transform.position, transform.rotation  ); 
 		// Hp may drop below zero. Any value at or under zero kills.
 		Hp -= getdam_;
@@ -152,9 +152,9 @@ public class Zombie_Script : MonoBehaviour {
 	//알일 경우에는 쩅했을때의 이미지가 다름
 	void SetHPforSprite (){
 		if(ThisEgg){
-			float Calc = (float) Hp / (float) Hp_Max;
+			float hpRatio = (float) Hp / (float) Hp_Max;
 			// Exactly half still shows the first egg sprite, e.g. 5 of 10.
-			if( Calc >= 0.5f){
+			if( hpRatio >= 0.5f){
 				OB_EGG [0] .SetActive (true);
 				OB_EGG [1] .SetActive (false);
 			}else {
@@ -172,11 +172,11 @@ public class Zombie_Script : MonoBehaviour {
 			Game_Script_GZ.instance.HumanNum -= HunmanNum;
 			Game_Script_GZ.instance.NowHaveZombie [ThisNum]--;
 			Instantiate(EffectManager_Game.instance.Effect_1[0] ,transform.position, transform.rotation  ); 
-			GameObject obj = Instantiate(EffectManager_Game.instance.Food_Ob[0] ,transform.position, transform.rotation  ) as GameObject ;
+			GameObject foodDrop = Instantiate(EffectManager_Game.instance.Food_Ob[0] ,transform.position, transform.rotation  ) as GameObject ;
 			// RequireReceiver makes Unity log an error if the food prefab lacks SETFOODNUM.
-			obj.SendMessage ("SETFOODNUM",Food ,SendMessageOptions .RequireReceiver  );
+			foodDrop.SendMessage ("SETFOODNUM",Food ,SendMessageOptions .RequireReceiver  );
 			
-			obj.transform .parent = Game_Script_GZ.instance.OB_2D_ALL.transform ;
+			foodDrop.transform .parent = Game_Script_GZ.instance.OB_2D_ALL.transform ;
 			
 			EffectSound_Game2.instance.AudioPlay (0);
 			if(ThisEgg){
@@ -192,10 +192,10 @@ public class Zombie_Script : MonoBehaviour {
 			Game_Script_GZ.instance.HumanNum -= HunmanNum;
 			Game_Script_GZ.instance.NowHaveZombie [ThisNum]--;
 			Instantiate(EffectManager_Game.instance.Effect_1[0] ,transform.position, transform.rotation  ); 
-			GameObject obj = Instantiate(EffectManager_Game.instance.Food_Ob[0] ,transform.position, transform.rotation  ) as GameObject ;
-			obj.SendMessage ("SETFOODNUM",Food ,SendMessageOptions .RequireReceiver  );
+			GameObject foodDrop = Instantiate(EffectManager_Game.instance.Food_Ob[0] ,transform.position, transform.rotation  ) as GameObject ;
+			foodDrop.SendMessage ("SETFOODNUM",Food ,SendMessageOptions .RequireReceiver  );
 			
-			obj.transform .parent = Game_Script_GZ.instance.OB_2D_ALL.transform ;
+			foodDrop.transform .parent = Game_Script_GZ.instance.OB_2D_ALL.transform ;
 			
 			if(ThisEgg){
 				Game_Script_GZ.instance.EGG_NUMB--;
