@@ -83,87 +83,87 @@ public class Flame_Building_1 : MonoBehaviour {
 		s_Lv.text = "Lv." + Singleton<DataManager>.Instance.gameData.building_lv[Numb];
 
 		//수치 특수문자 설정
-		string specialnum = string.Empty;
-		string specialnum2 = string.Empty;
+		string valuePrefix = string.Empty;
+		string valueSuffix = string.Empty;
 		
 		// Buildings 15 to 18 show a "-" sign, 0 to 14 a "+"; other numbers get neither sign nor
 		// "%".
 		switch (Numb) {
 		case 0:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 1:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 2:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 3:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 4:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 5:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 6:  
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 7:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 8:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 9:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 10:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 11:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 12:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 13:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 14:
-			specialnum = "+";
-			specialnum2 = "%";
+			valuePrefix = "+";
+			valueSuffix = "%";
 			break;
 		case 15:
-			specialnum = "-";
-			specialnum2 = "%";
+			valuePrefix = "-";
+			valueSuffix = "%";
 			break;
 		case 16:
-			specialnum = "-";
-			specialnum2 = "%";
+			valuePrefix = "-";
+			valueSuffix = "%";
 			break;
 		case 17:
-			specialnum = "-";
-			specialnum2 = "%";
+			valuePrefix = "-";
+			valueSuffix = "%";
 			break;
 		case 18:
-			specialnum = "-";
-			specialnum2 = "%";
+			valuePrefix = "-";
+			valueSuffix = "%";
 			break;
 		}
 		
@@ -192,7 +192,7 @@ public class Flame_Building_1 : MonoBehaviour {
 			UI_BUILD.SetActive(true);
 			UI_MAX.SetActive(false);
 
-			s_infor.text = string.Empty + specialnum + DataBaseScript.instance.GetData_Building_Data(Numb) + specialnum2 + " -> [99ff00]" + specialnum + DataBaseScript.instance.GetData_Building_Data_Next(Numb) + specialnum2 + "[-]";
+			s_infor.text = string.Empty + valuePrefix + DataBaseScript.instance.GetData_Building_Data(Numb) + valueSuffix + " -> [99ff00]" + valuePrefix + DataBaseScript.instance.GetData_Building_Data_Next(Numb) + valueSuffix + "[-]";
 		}
 		else {
 			
@@ -201,7 +201,7 @@ public class Flame_Building_1 : MonoBehaviour {
 			UI_MAX.SetActive(true);
 			
 			// At max level only the current value is shown, in orange, with the level also tinted.
-			s_infor.text = "[FF9933]" + specialnum + DataBaseScript.instance.GetData_Building_Data(Numb) + specialnum2 + "[-]";
+			s_infor.text = "[FF9933]" + valuePrefix + DataBaseScript.instance.GetData_Building_Data(Numb) + valueSuffix + "[-]";
 
 			//레벨
 			s_Lv.text = "[FF9933]Lv." + Singleton<DataManager>.Instance.gameData.building_lv[Numb];

@@ -71,59 +71,59 @@ public class Flame_Lab_Lab : MonoBehaviour {
 		s_Lv.text = "Lv." + Singleton<DataManager>.Instance.gameData.lab_lv[Numb];
 		
 		//수치 특수문자 설정
-		string specialnum = string.Empty;
-		string specialnum2 = string.Empty;
+		string valuePrefix = string.Empty;
+		string valueSuffix = string.Empty;
 		
 		// Lab 5 and numbers above 12 get no prefix or suffix; 2 appends language entry 250 after a
 		// space.
 		switch (Numb) {
 		case 0:
-			specialnum = string.Empty;
-			specialnum2 = string.Empty;
+			valuePrefix = string.Empty;
+			valueSuffix = string.Empty;
 			break;
 		case 1:
-			specialnum = string.Empty;
-			specialnum2 = string.Empty;
+			valuePrefix = string.Empty;
+			valueSuffix = string.Empty;
 			break;
 		case 2:
-			specialnum = string.Empty;
-			specialnum2 = " " + DataTableManager.Instance.GetLanguageData(250);
+			valuePrefix = string.Empty;
+			valueSuffix = " " + DataTableManager.Instance.GetLanguageData(250);
 			break;
 		case 3:
-			specialnum = "+";
-			specialnum2 = string.Empty;
+			valuePrefix = "+";
+			valueSuffix = string.Empty;
 			break;
 		case 4:
-			specialnum = string.Empty;
-			specialnum2 = string.Empty;
+			valuePrefix = string.Empty;
+			valueSuffix = string.Empty;
 			break;
 		case 6:
-			specialnum = string.Empty;
-			specialnum2 = "%";
+			valuePrefix = string.Empty;
+			valueSuffix = "%";
 			break;
 		case 7:
-			specialnum = string.Empty;
-			specialnum2 = "%";
+			valuePrefix = string.Empty;
+			valueSuffix = "%";
 			break;
 		case 8:
-			specialnum = string.Empty;
-			specialnum2 = "%";
+			valuePrefix = string.Empty;
+			valueSuffix = "%";
 			break;
 		case 9:
-			specialnum = string.Empty;
-			specialnum2 = "%";
+			valuePrefix = string.Empty;
+			valueSuffix = "%";
 			break;
 		case 10:
-			specialnum = string.Empty;
-			specialnum2 = "%";
+			valuePrefix = string.Empty;
+			valueSuffix = "%";
 			break;
 		case 11:
-			specialnum = string.Empty;
-			specialnum2 = "%";
+			valuePrefix = string.Empty;
+			valueSuffix = "%";
 			break;
 		case 12:
-			specialnum = string.Empty;
-			specialnum2 = "%";
+			valuePrefix = string.Empty;
+			valueSuffix = "%";
 			break;
 		}
 		
@@ -141,7 +141,7 @@ public class Flame_Lab_Lab : MonoBehaviour {
 			UI_BUILD.SetActive(true);
 			UI_MAX.SetActive(false);
 			
-			s_infor.text = string.Empty + specialnum + DataBaseScript.instance.GetData_Lab_Data(Numb) + specialnum2 + " -> [99ff00]" + specialnum + DataBaseScript.instance.GetData_Lab_Data_Next(Numb) + specialnum2 + "[-]";
+			s_infor.text = string.Empty + valuePrefix + DataBaseScript.instance.GetData_Lab_Data(Numb) + valueSuffix + " -> [99ff00]" + valuePrefix + DataBaseScript.instance.GetData_Lab_Data_Next(Numb) + valueSuffix + "[-]";
 		}
 		else {
 			
@@ -150,7 +150,7 @@ public class Flame_Lab_Lab : MonoBehaviour {
 			UI_MAX.SetActive(true);
 			
 			// At max only the current value is shown, in green.
-			s_infor.text = "[99ff00]" + specialnum + DataBaseScript.instance.GetData_Lab_Data(Numb) + specialnum2 + "[-]";
+			s_infor.text = "[99ff00]" + valuePrefix + DataBaseScript.instance.GetData_Lab_Data(Numb) + valueSuffix + "[-]";
 		}
 	}
 }
