@@ -202,10 +202,10 @@ public class Game_Option : MonoBehaviour
 		}
 	}
 	
-	void BTN_LANGUAGE(int i)
+	void BTN_LANGUAGE(int language)
 	{
 		EffectManager.instance.AudioPlay(0);
-		PlayerPrefs.SetInt("Language", i);
+		PlayerPrefs.SetInt("Language", language);
 		Application.LoadLevel("GamePlay");
 	}
 	
