@@ -1859,10 +1859,10 @@ public class Game_Script_GZ : MonoBehaviour
 	{
 		// Index 0 of the weapon price pair is the purchase price, and index 1 is the upgrade
 		// price.
-		int heeeee = DataBaseScript.instance.GetPrice_Weapons (b_numb) [0];
+		int price_ = DataBaseScript.instance.GetPrice_Weapons (b_numb) [0];
 
-		if (heeeee <= Cd) {
-			Cd = Cd - heeeee;
+		if (price_ <= Cd) {
+			Cd = Cd - price_;
 			DataManager.Instance.gameData.weapon_unlock [b_numb] = true;
 			SaveAllData_InDataManager ();
 
@@ -1886,10 +1886,10 @@ public class Game_Script_GZ : MonoBehaviour
 	}
 	private void Buy_Weapons_a (int b_numb)
 	{
-		int heeeee = DataBaseScript.instance.GetPrice_Weapons (b_numb) [0];
+		int price_ = DataBaseScript.instance.GetPrice_Weapons (b_numb) [0];
 
-		if (heeeee <= Alien) {
-			Alien = Alien - heeeee;
+		if (price_ <= Alien) {
+			Alien = Alien - price_;
 			DataManager.Instance.gameData.weapon_unlock [b_numb] = true;
 			SaveAllData_InDataManager ();
 
@@ -1904,10 +1904,10 @@ public class Game_Script_GZ : MonoBehaviour
 	// 무기강화
 	private void Upgrade_Weapons_c (int u_numb)
 	{
-		int heeeee = DataBaseScript.instance.GetPrice_Weapons (u_numb) [1];
+		int price_ = DataBaseScript.instance.GetPrice_Weapons (u_numb) [1];
 
-		if (heeeee <= Cd) {
-			Cd = Cd - heeeee;
+		if (price_ <= Cd) {
+			Cd = Cd - price_;
 			DataManager.Instance.gameData.weapon_Lv [u_numb]++;
 			SaveAllData_InDataManager ();
 
@@ -1919,10 +1919,10 @@ public class Game_Script_GZ : MonoBehaviour
 
 	private void Upgrade_Weapons_a (int u_numb)
 	{
-		int heeeee = DataBaseScript.instance.GetPrice_Weapons (u_numb) [1];
+		int price_ = DataBaseScript.instance.GetPrice_Weapons (u_numb) [1];
 
-		if (heeeee <= Alien) {
-			Alien = Alien - heeeee;
+		if (price_ <= Alien) {
+			Alien = Alien - price_;
 			DataManager.Instance.gameData.weapon_Lv [u_numb]++;
 			SaveAllData_InDataManager ();
 
@@ -1935,12 +1935,12 @@ public class Game_Script_GZ : MonoBehaviour
 	private void Plus_Upgrade ()
 	{
 		// This upgrades whichever creature selectbot_zombieupinfor last selected.
-		int a_ = SelectedZombieNumber;
-		int price_ = DataBaseScript.instance.GetPrice_Plus (a_);
+		int zomnumb_ = SelectedZombieNumber;
+		int price_ = DataBaseScript.instance.GetPrice_Plus (zomnumb_);
 
 		if (Virus_Pupple >= price_) {
 			Virus_Pupple = Virus_Pupple - price_;
-			DataManager.Instance.gameData.zombie_plus [a_]++;
+			DataManager.Instance.gameData.zombie_plus [zomnumb_]++;
 			SaveAllData_InDataManager ();
 
 			SetUI ();
