@@ -1440,12 +1440,12 @@ public class Game_Script_GZ : MonoBehaviour
 
 	public void MakeZombie (int ZombieNum)
 	{ 
-		Vector3 po_inst2;
+		Vector3 spawnpos_;
 
 		// These first random values are always overwritten by pos_set below.
-		po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
-		po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
-		po_inst2.z = 0;
+		spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
+		spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
+		spawnpos_.z = 0;
 
 		Vector3 pos_set;
 
@@ -1470,7 +1470,7 @@ public class Game_Script_GZ : MonoBehaviour
 			}
 		}
 
-		po_inst2 = pos_set;
+		spawnpos_ = pos_set;
 
 		// Effect prefab 0 is for tier 0, prefab 1 for tier 1, and prefab 2 for every higher tier.
 		int type_ = 0;
@@ -1482,11 +1482,11 @@ public class Game_Script_GZ : MonoBehaviour
 			type_ = 2;
 		}
 
-		Instantiate (EffectManager_Game.instance.Effect_ZombieMake [type_], po_inst2, transform.rotation);
+		Instantiate (EffectManager_Game.instance.Effect_ZombieMake [type_], spawnpos_, transform.rotation);
 
-		GameObject Effect8_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], po_inst2, transform.rotation) as GameObject;
+		GameObject zombie_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], spawnpos_, transform.rotation) as GameObject;
 
-		Effect8_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
+		zombie_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
 
 		// The count is raised before saving, so the new creature is included in the save.
 		NowHaveZombie [ZombieNum]++;
@@ -1494,7 +1494,7 @@ public class Game_Script_GZ : MonoBehaviour
 		DataManager.Instance.gameData.Infor_ZombieMake ++;
 
 		SaveAllData_InDataManager ();
-		Effect8_.transform.parent = OB_2D_ALL.transform;
+		zombie_.transform.parent = OB_2D_ALL.transform;
 	}
 
 
@@ -1503,17 +1503,17 @@ public class Game_Script_GZ : MonoBehaviour
 
 	public void MakeZombie_EGG (int ZombieNum)
 	{ 
-		Vector3 po_inst2;
+		Vector3 spawnpos_;
 		// Unlike MakeZombie, with touch_mix on every egg spawn uses the tier 0 locked area,
 		// whatever ZombieNum is.
 		if (PlayerPrefs.GetInt ("touch_mix") == 0) {
-			po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
-			po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
-			po_inst2.z = 0;
+			spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
+			spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
+			spawnpos_.z = 0;
 		} else {
-			po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE_LOCKED.x, MAX_POS_MAKE_LOCKED.x);
-			po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE_LOCKED.y, MAX_POS_MAKE_LOCKED.y);
-			po_inst2.z = 0;
+			spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE_LOCKED.x, MAX_POS_MAKE_LOCKED.x);
+			spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE_LOCKED.y, MAX_POS_MAKE_LOCKED.y);
+			spawnpos_.z = 0;
 		}
 		int type_ = 0;
 		if (ZombieNum == 0) {
@@ -1524,18 +1524,18 @@ public class Game_Script_GZ : MonoBehaviour
 			type_ = 2;
 		}
 
-		Instantiate (EffectManager_Game.instance.Effect_ZombieMake [type_], po_inst2, transform.rotation);
+		Instantiate (EffectManager_Game.instance.Effect_ZombieMake [type_], spawnpos_, transform.rotation);
 
-		GameObject Effect8_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], po_inst2, transform.rotation) as GameObject;
+		GameObject zombie_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], spawnpos_, transform.rotation) as GameObject;
 
-		Effect8_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
+		zombie_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
 
 		NowHaveZombie [ZombieNum]++;
 
 		DataManager.Instance.gameData.Infor_ZombieMake ++;
 
 		SaveAllData_InDataManager ();
-		Effect8_.transform.parent = OB_2D_ALL.transform;
+		zombie_.transform.parent = OB_2D_ALL.transform;
 	}
 
 	// 이펙트 없는 좀비 생성
@@ -1544,10 +1544,10 @@ public class Game_Script_GZ : MonoBehaviour
 		// This only rebuilds visuals. It leaves NowHaveZombie and the make statistics unchanged
 		// and does not save.
 		for (int i = 0; i < numb_; i++) {
-			Vector3 po_inst2;
-			po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
-			po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
-			po_inst2.z = 0;
+			Vector3 spawnpos_;
+			spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
+			spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
+			spawnpos_.z = 0;
 
 			Vector3 pos_set;
 
@@ -1569,13 +1569,13 @@ public class Game_Script_GZ : MonoBehaviour
 				}
 			}
 
-			po_inst2 = pos_set;
+			spawnpos_ = pos_set;
 
-			GameObject Effect8_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], po_inst2, transform.rotation) as GameObject;
+			GameObject zombie_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], spawnpos_, transform.rotation) as GameObject;
 
-			Effect8_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
+			zombie_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
 
-			Effect8_.transform.parent = OB_2D_ALL.transform;
+			zombie_.transform.parent = OB_2D_ALL.transform;
 		}
 	}
 
@@ -1609,36 +1609,36 @@ public class Game_Script_GZ : MonoBehaviour
 
 	public void MakeGem (int Gemnum)
 	{
-		Vector3 po_inst2;
+		Vector3 spawnpos_;
 
-		po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
-		po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
-		po_inst2.z = 0;
+		spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
+		spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
+		spawnpos_.z = 0;
 
-		Instantiate (EffectManager_Game.instance.Effect_Make [5], po_inst2, transform.rotation);
+		Instantiate (EffectManager_Game.instance.Effect_Make [5], spawnpos_, transform.rotation);
 
-		GameObject Effect8_ = Instantiate (EffectManager_Game.instance.Food_Ob [1], po_inst2, transform.rotation) as GameObject;
+		GameObject gem_ = Instantiate (EffectManager_Game.instance.Food_Ob [1], spawnpos_, transform.rotation) as GameObject;
 
-		Effect8_.SendMessage ("SETFOODNUM", Gemnum, SendMessageOptions.DontRequireReceiver);
+		gem_.SendMessage ("SETFOODNUM", Gemnum, SendMessageOptions.DontRequireReceiver);
 
-		Effect8_.transform.parent = OB_2D_ALL.transform;
+		gem_.transform.parent = OB_2D_ALL.transform;
 	}
 
 	public void MakeZvirus (int Znum)
 	{
-		Vector3 po_inst2;
+		Vector3 spawnpos_;
 
-		po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
-		po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
-		po_inst2.z = 0;
+		spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
+		spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
+		spawnpos_.z = 0;
 
-		Instantiate (EffectManager_Game.instance.Effect_Make [2], po_inst2, transform.rotation);
+		Instantiate (EffectManager_Game.instance.Effect_Make [2], spawnpos_, transform.rotation);
 
-		GameObject Effect8_ = Instantiate (EffectManager_Game.instance.Food_Ob [0], po_inst2, transform.rotation) as GameObject;
+		GameObject food_ = Instantiate (EffectManager_Game.instance.Food_Ob [0], spawnpos_, transform.rotation) as GameObject;
 
-		Effect8_.SendMessage ("SETFOODNUM", Znum, SendMessageOptions.DontRequireReceiver);
+		food_.SendMessage ("SETFOODNUM", Znum, SendMessageOptions.DontRequireReceiver);
 
-		Effect8_.transform.parent = OB_2D_ALL.transform;
+		food_.transform.parent = OB_2D_ALL.transform;
 	}
 
 	// 좀비 개발
