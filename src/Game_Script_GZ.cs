@@ -1263,14 +1263,14 @@ public class Game_Script_GZ : MonoBehaviour
 
 				// The roll is 0 to 99, and the comparison uses <=. A Persent_OneStepup of 10
 				// therefore hits on 11 of 100 values.
-				int RANDNUMB_INS_ = UnityEngine.Random.Range (0, 100);
+				int stepuproll_ = UnityEngine.Random.Range (0, 100);
 
 				// The step-up only happens when tier Zomn+1 is already unlocked, so the bonus
 				// never skips past undiscovered tiers.
 				if (DataManager.Instance.gameData.zombie_unlock [Zomn + 1]
 				    && DataManager.Instance.gameData.reserch_unlock [4]
 				    && PlayerPrefs.GetInt ("touch_b1") == 0
-				    && RANDNUMB_INS_ <= Buff_SideBtn_Manager.instance.Persent_OneStepup) {
+				    && stepuproll_ <= Buff_SideBtn_Manager.instance.Persent_OneStepup) {
 					UP_PLUS_ZOMBIE = 1;
 
 					Debug.Log ("버튼 1단계 업 생성");
@@ -1285,11 +1285,11 @@ public class Game_Script_GZ : MonoBehaviour
 				// higher tier instead.
 				FirstCheck_DevZombie (Zomn);
 
-				int RANDNUMB_INS_2_ = UnityEngine.Random.Range (0, 100);
+				int twomakeroll_ = UnityEngine.Random.Range (0, 100);
 
 				if (DataManager.Instance.gameData.reserch_unlock [5]
 				    && PlayerPrefs.GetInt ("touch_b2") == 0
-				    && RANDNUMB_INS_2_ <= Buff_SideBtn_Manager.instance.Persent_TwoMake) {
+				    && twomakeroll_ <= Buff_SideBtn_Manager.instance.Persent_TwoMake) {
 					MakeZombie (Zomn);
 
 					Debug.Log ("버튼 2마리 생성");
@@ -1353,32 +1353,32 @@ public class Game_Script_GZ : MonoBehaviour
 
 					// Each tier gets its own roll from 0 to 10000 inclusive. Tiers are tried from
 					// 8 down to 2, and the first hit wins.
-					int RANDNUMB_INS_ = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_2 = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_3 = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_4 = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_5 = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_6 = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_7 = UnityEngine.Random.Range (0, 10001);
+					int tier8roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier7roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier6roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier5roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier4roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier3roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier2roll_ = UnityEngine.Random.Range (0, 10001);
 
 					// If no tier roll hits, the result is the basic tier 1.
 					int NumbZombie = 1;
 
 					// A threshold is the lab value times 100, so a lab value of 0.5 gives 50. That
 					// hits on rolls 0 to 50, which is 51 chances in 10001, or about 0.5%.
-					if (PERSENT_MAKE_ZOMBIE_8 >= RANDNUMB_INS_) {
+					if (PERSENT_MAKE_ZOMBIE_8 >= tier8roll_) {
 						NumbZombie = 8;
-					} else if (PERSENT_MAKE_ZOMBIE_7 >= RANDNUMB_INS_2) {
+					} else if (PERSENT_MAKE_ZOMBIE_7 >= tier7roll_) {
 						NumbZombie = 7;
-					} else if (PERSENT_MAKE_ZOMBIE_6 >= RANDNUMB_INS_3) {
+					} else if (PERSENT_MAKE_ZOMBIE_6 >= tier6roll_) {
 						NumbZombie = 6;
-					} else if (PERSENT_MAKE_ZOMBIE_5 >= RANDNUMB_INS_4) {
+					} else if (PERSENT_MAKE_ZOMBIE_5 >= tier5roll_) {
 						NumbZombie = 5;
-					} else if (PERSENT_MAKE_ZOMBIE_4 >= RANDNUMB_INS_5) {
+					} else if (PERSENT_MAKE_ZOMBIE_4 >= tier4roll_) {
 						NumbZombie = 4;
-					} else if (PERSENT_MAKE_ZOMBIE_3 >= RANDNUMB_INS_6) {
+					} else if (PERSENT_MAKE_ZOMBIE_3 >= tier3roll_) {
 						NumbZombie = 3;
-					} else if (PERSENT_MAKE_ZOMBIE_2 >= RANDNUMB_INS_7) {
+					} else if (PERSENT_MAKE_ZOMBIE_2 >= tier2roll_) {
 						NumbZombie = 2;
 					} else {
 						NumbZombie = 1;
@@ -2142,8 +2142,8 @@ public class Game_Script_GZ : MonoBehaviour
         
 		// Both rolls are drawn once per merge, not once per pair. Every pair in one merge
 		// therefore gets the same step-up and double outcome.
-		int RANDNUMB_INS_1_ = UnityEngine.Random.Range (0, 100);
-		int RANDNUMB_INS_2_ = UnityEngine.Random.Range (0, 100);
+		int stepuproll_ = UnityEngine.Random.Range (0, 100);
+		int twomakeroll_ = UnityEngine.Random.Range (0, 100);
 
 		for (int i = 0; i < nextnum_; i++) {
 
@@ -2153,7 +2153,7 @@ public class Game_Script_GZ : MonoBehaviour
 			if (DataManager.Instance.gameData.zombie_unlock [znum_ + 2]
 			    && DataManager.Instance.gameData.reserch_unlock [4]
 			    && PlayerPrefs.GetInt ("touch_b1") == 0
-			    && RANDNUMB_INS_1_ <= Buff_SideBtn_Manager.instance.Persent_OneStepup) {
+			    && stepuproll_ <= Buff_SideBtn_Manager.instance.Persent_OneStepup) {
 				UP_PLUS_ZOMBIE = 2;
 				UIEF_W_Script.instance.FX_STONE_BUFF (4);
 
@@ -2166,7 +2166,7 @@ public class Game_Script_GZ : MonoBehaviour
 
 			if (DataManager.Instance.gameData.reserch_unlock [5]
 			    && PlayerPrefs.GetInt ("touch_b2") == 0
-			    && RANDNUMB_INS_2_ <= Buff_SideBtn_Manager.instance.Persent_TwoMake) {
+			    && twomakeroll_ <= Buff_SideBtn_Manager.instance.Persent_TwoMake) {
 				MakeZombie (znum_ + UP_PLUS_ZOMBIE);
 
 				UIEF_W_Script.instance.FX_STONE_BUFF (5);
