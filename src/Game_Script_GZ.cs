@@ -699,13 +699,13 @@ public class Game_Script_GZ : MonoBehaviour
 		// Sprite 0 is used for Food of 0, sprite 1 for 1 to 100, sprite 2 for 101 to 500, and
 		// sprite 3 above 500.
 		if (Food == 0) {
-			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [0] as Sprite;
+			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [0];
 		} else if (Food > 0 && Food <= 100) {
-			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [1] as Sprite;
+			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [1];
 		} else if (Food > 100 && Food <= 500) {
-			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [2] as Sprite;
+			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [2];
 		} else if (Food > 500) {
-			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [3] as Sprite;
+			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [3];
 		}
 	}
 
