@@ -699,13 +699,13 @@ public class Game_Script_GZ : MonoBehaviour
 		// Sprite 0 is used for Food of 0, sprite 1 for 1 to 100, sprite 2 for 101 to 500, and
 		// sprite 3 above 500.
 		if (Food == 0) {
-			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [0] as Sprite;
+			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [0];
 		} else if (Food > 0 && Food <= 100) {
-			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [1] as Sprite;
+			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [1];
 		} else if (Food > 100 && Food <= 500) {
-			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [2] as Sprite;
+			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [2];
 		} else if (Food > 500) {
-			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [3] as Sprite;
+			Sprite_ZVIRUSBOX.sprite = Sprite_ZVIRUS_BOX_IMG [3];
 		}
 	}
 
@@ -1263,14 +1263,14 @@ public class Game_Script_GZ : MonoBehaviour
 
 				// The roll is 0 to 99, and the comparison uses <=. A Persent_OneStepup of 10
 				// therefore hits on 11 of 100 values.
-				int RANDNUMB_INS_ = UnityEngine.Random.Range (0, 100);
+				int stepuproll_ = UnityEngine.Random.Range (0, 100);
 
 				// The step-up only happens when tier Zomn+1 is already unlocked, so the bonus
 				// never skips past undiscovered tiers.
 				if (DataManager.Instance.gameData.zombie_unlock [Zomn + 1]
 				    && DataManager.Instance.gameData.reserch_unlock [4]
 				    && PlayerPrefs.GetInt ("touch_b1") == 0
-				    && RANDNUMB_INS_ <= Buff_SideBtn_Manager.instance.Persent_OneStepup) {
+				    && stepuproll_ <= Buff_SideBtn_Manager.instance.Persent_OneStepup) {
 					UP_PLUS_ZOMBIE = 1;
 
 					Debug.Log ("버튼 1단계 업 생성");
@@ -1285,11 +1285,11 @@ public class Game_Script_GZ : MonoBehaviour
 				// higher tier instead.
 				FirstCheck_DevZombie (Zomn);
 
-				int RANDNUMB_INS_2_ = UnityEngine.Random.Range (0, 100);
+				int twomakeroll_ = UnityEngine.Random.Range (0, 100);
 
 				if (DataManager.Instance.gameData.reserch_unlock [5]
 				    && PlayerPrefs.GetInt ("touch_b2") == 0
-				    && RANDNUMB_INS_2_ <= Buff_SideBtn_Manager.instance.Persent_TwoMake) {
+				    && twomakeroll_ <= Buff_SideBtn_Manager.instance.Persent_TwoMake) {
 					MakeZombie (Zomn);
 
 					Debug.Log ("버튼 2마리 생성");
@@ -1353,32 +1353,32 @@ public class Game_Script_GZ : MonoBehaviour
 
 					// Each tier gets its own roll from 0 to 10000 inclusive. Tiers are tried from
 					// 8 down to 2, and the first hit wins.
-					int RANDNUMB_INS_ = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_2 = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_3 = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_4 = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_5 = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_6 = UnityEngine.Random.Range (0, 10001);
-					int RANDNUMB_INS_7 = UnityEngine.Random.Range (0, 10001);
+					int tier8roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier7roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier6roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier5roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier4roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier3roll_ = UnityEngine.Random.Range (0, 10001);
+					int tier2roll_ = UnityEngine.Random.Range (0, 10001);
 
 					// If no tier roll hits, the result is the basic tier 1.
 					int NumbZombie = 1;
 
 					// A threshold is the lab value times 100, so a lab value of 0.5 gives 50. That
 					// hits on rolls 0 to 50, which is 51 chances in 10001, or about 0.5%.
-					if (PERSENT_MAKE_ZOMBIE_8 >= RANDNUMB_INS_) {
+					if (PERSENT_MAKE_ZOMBIE_8 >= tier8roll_) {
 						NumbZombie = 8;
-					} else if (PERSENT_MAKE_ZOMBIE_7 >= RANDNUMB_INS_2) {
+					} else if (PERSENT_MAKE_ZOMBIE_7 >= tier7roll_) {
 						NumbZombie = 7;
-					} else if (PERSENT_MAKE_ZOMBIE_6 >= RANDNUMB_INS_3) {
+					} else if (PERSENT_MAKE_ZOMBIE_6 >= tier6roll_) {
 						NumbZombie = 6;
-					} else if (PERSENT_MAKE_ZOMBIE_5 >= RANDNUMB_INS_4) {
+					} else if (PERSENT_MAKE_ZOMBIE_5 >= tier5roll_) {
 						NumbZombie = 5;
-					} else if (PERSENT_MAKE_ZOMBIE_4 >= RANDNUMB_INS_5) {
+					} else if (PERSENT_MAKE_ZOMBIE_4 >= tier4roll_) {
 						NumbZombie = 4;
-					} else if (PERSENT_MAKE_ZOMBIE_3 >= RANDNUMB_INS_6) {
+					} else if (PERSENT_MAKE_ZOMBIE_3 >= tier3roll_) {
 						NumbZombie = 3;
-					} else if (PERSENT_MAKE_ZOMBIE_2 >= RANDNUMB_INS_7) {
+					} else if (PERSENT_MAKE_ZOMBIE_2 >= tier2roll_) {
 						NumbZombie = 2;
 					} else {
 						NumbZombie = 1;
@@ -1440,12 +1440,12 @@ public class Game_Script_GZ : MonoBehaviour
 
 	public void MakeZombie (int ZombieNum)
 	{ 
-		Vector3 po_inst2;
+		Vector3 spawnpos_;
 
 		// These first random values are always overwritten by pos_set below.
-		po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
-		po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
-		po_inst2.z = 0;
+		spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
+		spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
+		spawnpos_.z = 0;
 
 		Vector3 pos_set;
 
@@ -1470,7 +1470,7 @@ public class Game_Script_GZ : MonoBehaviour
 			}
 		}
 
-		po_inst2 = pos_set;
+		spawnpos_ = pos_set;
 
 		// Effect prefab 0 is for tier 0, prefab 1 for tier 1, and prefab 2 for every higher tier.
 		int type_ = 0;
@@ -1482,11 +1482,11 @@ public class Game_Script_GZ : MonoBehaviour
 			type_ = 2;
 		}
 
-		Instantiate (EffectManager_Game.instance.Effect_ZombieMake [type_], po_inst2, transform.rotation);
+		Instantiate (EffectManager_Game.instance.Effect_ZombieMake [type_], spawnpos_, transform.rotation);
 
-		GameObject Effect8_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], po_inst2, transform.rotation) as GameObject;
+		GameObject zombie_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], spawnpos_, transform.rotation) as GameObject;
 
-		Effect8_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
+		zombie_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
 
 		// The count is raised before saving, so the new creature is included in the save.
 		NowHaveZombie [ZombieNum]++;
@@ -1494,7 +1494,7 @@ public class Game_Script_GZ : MonoBehaviour
 		DataManager.Instance.gameData.Infor_ZombieMake ++;
 
 		SaveAllData_InDataManager ();
-		Effect8_.transform.parent = OB_2D_ALL.transform;
+		zombie_.transform.parent = OB_2D_ALL.transform;
 	}
 
 
@@ -1503,17 +1503,17 @@ public class Game_Script_GZ : MonoBehaviour
 
 	public void MakeZombie_EGG (int ZombieNum)
 	{ 
-		Vector3 po_inst2;
+		Vector3 spawnpos_;
 		// Unlike MakeZombie, with touch_mix on every egg spawn uses the tier 0 locked area,
 		// whatever ZombieNum is.
 		if (PlayerPrefs.GetInt ("touch_mix") == 0) {
-			po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
-			po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
-			po_inst2.z = 0;
+			spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
+			spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
+			spawnpos_.z = 0;
 		} else {
-			po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE_LOCKED.x, MAX_POS_MAKE_LOCKED.x);
-			po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE_LOCKED.y, MAX_POS_MAKE_LOCKED.y);
-			po_inst2.z = 0;
+			spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE_LOCKED.x, MAX_POS_MAKE_LOCKED.x);
+			spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE_LOCKED.y, MAX_POS_MAKE_LOCKED.y);
+			spawnpos_.z = 0;
 		}
 		int type_ = 0;
 		if (ZombieNum == 0) {
@@ -1524,18 +1524,18 @@ public class Game_Script_GZ : MonoBehaviour
 			type_ = 2;
 		}
 
-		Instantiate (EffectManager_Game.instance.Effect_ZombieMake [type_], po_inst2, transform.rotation);
+		Instantiate (EffectManager_Game.instance.Effect_ZombieMake [type_], spawnpos_, transform.rotation);
 
-		GameObject Effect8_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], po_inst2, transform.rotation) as GameObject;
+		GameObject zombie_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], spawnpos_, transform.rotation) as GameObject;
 
-		Effect8_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
+		zombie_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
 
 		NowHaveZombie [ZombieNum]++;
 
 		DataManager.Instance.gameData.Infor_ZombieMake ++;
 
 		SaveAllData_InDataManager ();
-		Effect8_.transform.parent = OB_2D_ALL.transform;
+		zombie_.transform.parent = OB_2D_ALL.transform;
 	}
 
 	// 이펙트 없는 좀비 생성
@@ -1544,10 +1544,10 @@ public class Game_Script_GZ : MonoBehaviour
 		// This only rebuilds visuals. It leaves NowHaveZombie and the make statistics unchanged
 		// and does not save.
 		for (int i = 0; i < numb_; i++) {
-			Vector3 po_inst2;
-			po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
-			po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
-			po_inst2.z = 0;
+			Vector3 spawnpos_;
+			spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
+			spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
+			spawnpos_.z = 0;
 
 			Vector3 pos_set;
 
@@ -1569,13 +1569,13 @@ public class Game_Script_GZ : MonoBehaviour
 				}
 			}
 
-			po_inst2 = pos_set;
+			spawnpos_ = pos_set;
 
-			GameObject Effect8_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], po_inst2, transform.rotation) as GameObject;
+			GameObject zombie_ = Instantiate (EffectManager_Game.instance.Zombie_Ob [ZombieNum], spawnpos_, transform.rotation) as GameObject;
 
-			Effect8_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
+			zombie_.SendMessage ("SetNumber", ZombieNum, SendMessageOptions.DontRequireReceiver);
 
-			Effect8_.transform.parent = OB_2D_ALL.transform;
+			zombie_.transform.parent = OB_2D_ALL.transform;
 		}
 	}
 
@@ -1609,36 +1609,36 @@ public class Game_Script_GZ : MonoBehaviour
 
 	public void MakeGem (int Gemnum)
 	{
-		Vector3 po_inst2;
+		Vector3 spawnpos_;
 
-		po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
-		po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
-		po_inst2.z = 0;
+		spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
+		spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
+		spawnpos_.z = 0;
 
-		Instantiate (EffectManager_Game.instance.Effect_Make [5], po_inst2, transform.rotation);
+		Instantiate (EffectManager_Game.instance.Effect_Make [5], spawnpos_, transform.rotation);
 
-		GameObject Effect8_ = Instantiate (EffectManager_Game.instance.Food_Ob [1], po_inst2, transform.rotation) as GameObject;
+		GameObject gem_ = Instantiate (EffectManager_Game.instance.Food_Ob [1], spawnpos_, transform.rotation) as GameObject;
 
-		Effect8_.SendMessage ("SETFOODNUM", Gemnum, SendMessageOptions.DontRequireReceiver);
+		gem_.SendMessage ("SETFOODNUM", Gemnum, SendMessageOptions.DontRequireReceiver);
 
-		Effect8_.transform.parent = OB_2D_ALL.transform;
+		gem_.transform.parent = OB_2D_ALL.transform;
 	}
 
 	public void MakeZvirus (int Znum)
 	{
-		Vector3 po_inst2;
+		Vector3 spawnpos_;
 
-		po_inst2.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
-		po_inst2.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
-		po_inst2.z = 0;
+		spawnpos_.x = UnityEngine.Random.Range (MIN_POS_MAKE.x, MAX_POS_MAKE.x);
+		spawnpos_.y = UnityEngine.Random.Range (MIN_POS_MAKE.y, MAX_POS_MAKE.y);
+		spawnpos_.z = 0;
 
-		Instantiate (EffectManager_Game.instance.Effect_Make [2], po_inst2, transform.rotation);
+		Instantiate (EffectManager_Game.instance.Effect_Make [2], spawnpos_, transform.rotation);
 
-		GameObject Effect8_ = Instantiate (EffectManager_Game.instance.Food_Ob [0], po_inst2, transform.rotation) as GameObject;
+		GameObject food_ = Instantiate (EffectManager_Game.instance.Food_Ob [0], spawnpos_, transform.rotation) as GameObject;
 
-		Effect8_.SendMessage ("SETFOODNUM", Znum, SendMessageOptions.DontRequireReceiver);
+		food_.SendMessage ("SETFOODNUM", Znum, SendMessageOptions.DontRequireReceiver);
 
-		Effect8_.transform.parent = OB_2D_ALL.transform;
+		food_.transform.parent = OB_2D_ALL.transform;
 	}
 
 	// 좀비 개발
@@ -1859,10 +1859,10 @@ public class Game_Script_GZ : MonoBehaviour
 	{
 		// Index 0 of the weapon price pair is the purchase price, and index 1 is the upgrade
 		// price.
-		int heeeee = DataBaseScript.instance.GetPrice_Weapons (b_numb) [0];
+		int price_ = DataBaseScript.instance.GetPrice_Weapons (b_numb) [0];
 
-		if (heeeee <= Cd) {
-			Cd = Cd - heeeee;
+		if (price_ <= Cd) {
+			Cd = Cd - price_;
 			DataManager.Instance.gameData.weapon_unlock [b_numb] = true;
 			SaveAllData_InDataManager ();
 
@@ -1886,10 +1886,10 @@ public class Game_Script_GZ : MonoBehaviour
 	}
 	private void Buy_Weapons_a (int b_numb)
 	{
-		int heeeee = DataBaseScript.instance.GetPrice_Weapons (b_numb) [0];
+		int price_ = DataBaseScript.instance.GetPrice_Weapons (b_numb) [0];
 
-		if (heeeee <= Alien) {
-			Alien = Alien - heeeee;
+		if (price_ <= Alien) {
+			Alien = Alien - price_;
 			DataManager.Instance.gameData.weapon_unlock [b_numb] = true;
 			SaveAllData_InDataManager ();
 
@@ -1904,10 +1904,10 @@ public class Game_Script_GZ : MonoBehaviour
 	// 무기강화
 	private void Upgrade_Weapons_c (int u_numb)
 	{
-		int heeeee = DataBaseScript.instance.GetPrice_Weapons (u_numb) [1];
+		int price_ = DataBaseScript.instance.GetPrice_Weapons (u_numb) [1];
 
-		if (heeeee <= Cd) {
-			Cd = Cd - heeeee;
+		if (price_ <= Cd) {
+			Cd = Cd - price_;
 			DataManager.Instance.gameData.weapon_Lv [u_numb]++;
 			SaveAllData_InDataManager ();
 
@@ -1919,10 +1919,10 @@ public class Game_Script_GZ : MonoBehaviour
 
 	private void Upgrade_Weapons_a (int u_numb)
 	{
-		int heeeee = DataBaseScript.instance.GetPrice_Weapons (u_numb) [1];
+		int price_ = DataBaseScript.instance.GetPrice_Weapons (u_numb) [1];
 
-		if (heeeee <= Alien) {
-			Alien = Alien - heeeee;
+		if (price_ <= Alien) {
+			Alien = Alien - price_;
 			DataManager.Instance.gameData.weapon_Lv [u_numb]++;
 			SaveAllData_InDataManager ();
 
@@ -1935,12 +1935,12 @@ public class Game_Script_GZ : MonoBehaviour
 	private void Plus_Upgrade ()
 	{
 		// This upgrades whichever creature selectbot_zombieupinfor last selected.
-		int a_ = SelectedZombieNumber;
-		int price_ = DataBaseScript.instance.GetPrice_Plus (a_);
+		int zomnumb_ = SelectedZombieNumber;
+		int price_ = DataBaseScript.instance.GetPrice_Plus (zomnumb_);
 
 		if (Virus_Pupple >= price_) {
 			Virus_Pupple = Virus_Pupple - price_;
-			DataManager.Instance.gameData.zombie_plus [a_]++;
+			DataManager.Instance.gameData.zombie_plus [zomnumb_]++;
 			SaveAllData_InDataManager ();
 
 			SetUI ();
@@ -2142,8 +2142,8 @@ public class Game_Script_GZ : MonoBehaviour
         
 		// Both rolls are drawn once per merge, not once per pair. Every pair in one merge
 		// therefore gets the same step-up and double outcome.
-		int RANDNUMB_INS_1_ = UnityEngine.Random.Range (0, 100);
-		int RANDNUMB_INS_2_ = UnityEngine.Random.Range (0, 100);
+		int stepuproll_ = UnityEngine.Random.Range (0, 100);
+		int twomakeroll_ = UnityEngine.Random.Range (0, 100);
 
 		for (int i = 0; i < nextnum_; i++) {
 
@@ -2153,7 +2153,7 @@ public class Game_Script_GZ : MonoBehaviour
 			if (DataManager.Instance.gameData.zombie_unlock [znum_ + 2]
 			    && DataManager.Instance.gameData.reserch_unlock [4]
 			    && PlayerPrefs.GetInt ("touch_b1") == 0
-			    && RANDNUMB_INS_1_ <= Buff_SideBtn_Manager.instance.Persent_OneStepup) {
+			    && stepuproll_ <= Buff_SideBtn_Manager.instance.Persent_OneStepup) {
 				UP_PLUS_ZOMBIE = 2;
 				UIEF_W_Script.instance.FX_STONE_BUFF (4);
 
@@ -2166,7 +2166,7 @@ public class Game_Script_GZ : MonoBehaviour
 
 			if (DataManager.Instance.gameData.reserch_unlock [5]
 			    && PlayerPrefs.GetInt ("touch_b2") == 0
-			    && RANDNUMB_INS_2_ <= Buff_SideBtn_Manager.instance.Persent_TwoMake) {
+			    && twomakeroll_ <= Buff_SideBtn_Manager.instance.Persent_TwoMake) {
 				MakeZombie (znum_ + UP_PLUS_ZOMBIE);
 
 				UIEF_W_Script.instance.FX_STONE_BUFF (5);
