@@ -37,12 +37,12 @@ public class Attack_Trigger : MonoBehaviour
 		GetComponent<Rigidbody2D>().AddForce(transform.up * Speed);
 		if (Zombie && !Weapons)
 		{
-			// Random.Range with ints excludes the upper bound, so num runs 0..99 and "<=" gives
+			// Random.Range with ints excludes the upper bound, so criticalRoll runs 0..99 and "<=" gives
 			// Critical_Persent + 1 chances in 100. For example, 10 gives 11%.
-			int num = Random.Range(0, 100);
+			int criticalRoll = Random.Range(0, 100);
 			// The critical roll only happens in Start, so Critical_Bool is fixed for the
 			// projectile's whole life.
-			if (num <= GameScript_InGame.instance.Critical_Persent)
+			if (criticalRoll <= GameScript_InGame.instance.Critical_Persent)
 			{
 				Critical_Bool = true;
 			}
@@ -63,17 +63,17 @@ public class Attack_Trigger : MonoBehaviour
 	{
 		// These are the vertical offsets for the damage text. Critical numbers are raised higher
 		// (0.15) than normal ones (0.05) so the two don't overlap.
-		Vector3 vector = new Vector3(0f, 0.15f, 0f);
-		Vector3 vector2 = new Vector3(0f, 0.05f, 0f);
+		Vector3 criticalTextOffset = new Vector3(0f, 0.15f, 0f);
+		Vector3 damageTextOffset = new Vector3(0f, 0.05f, 0f);
 		// Target_Bim projectiles only react to "TARGET" and return before any other tag check. If
 		// FX_HIT is unset, the hit is ignored entirely.
 		if (Target_Bim)
 		{
-			if (other.tag == "TARGET" && (bool)FX_HIT)
+			if (other.tag == "TARGET" && FX_HIT)
 			{
 				Object.Instantiate(FX_HIT, transform.position, transform.rotation);
 				Object.Destroy(other.gameObject);
-				Object.Destroy(base.gameObject);
+				Object.Destroy(gameObject);
 			}
 			return;
 		}
@@ -83,11 +83,11 @@ public class Attack_Trigger : MonoBehaviour
 			{
 				if (Explosion)
 				{
-					GameObject gameObject = Object.Instantiate(FX_HIT, transform.position, transform.rotation) as GameObject;
+					GameObject blast = Object.Instantiate(FX_HIT, transform.position, transform.rotation) as GameObject;
 					// The explosion prefab has to implement setdam, because RequireReceiver logs
 					// an error otherwise. Damage is passed on to the blast rather than applied
 					// here.
-					gameObject.SendMessage("setdam", Damage, SendMessageOptions.RequireReceiver);
+					blast.SendMessage("setdam", Damage, SendMessageOptions.RequireReceiver);
 					// The "texton1" preference at 0 means damage text is shown on the "HUMAN"
 					// side.
 					if (PlayerPrefs.GetInt("texton1") == 0)
@@ -96,21 +96,21 @@ public class Attack_Trigger : MonoBehaviour
 						// this projectile's roll.
 						if (!Critical_Bool)
 						{
-							GameObject gameObject2 = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[0], other.transform.position + vector2, InGameZombieManager.instance.TEXT_DAMAGE[0].transform.rotation) as GameObject;
-							gameObject2.SendMessage("SetTextData", Damage, SendMessageOptions.RequireReceiver);
+							GameObject damageText = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[0], other.transform.position + damageTextOffset, InGameZombieManager.instance.TEXT_DAMAGE[0].transform.rotation) as GameObject;
+							damageText.SendMessage("SetTextData", Damage, SendMessageOptions.RequireReceiver);
 						}
 						else
 						{
 							// TEXT_DAMAGE[4] is the critical popup, but it reuses the rotation
 							// from TEXT_DAMAGE[0].
-							GameObject gameObject3 = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[4], other.transform.position + vector, InGameZombieManager.instance.TEXT_DAMAGE[0].transform.rotation) as GameObject;
-							gameObject3.SendMessage("SetTextData", Critical_Damage, SendMessageOptions.RequireReceiver);
+							GameObject criticalText = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[4], other.transform.position + criticalTextOffset, InGameZombieManager.instance.TEXT_DAMAGE[0].transform.rotation) as GameObject;
+							criticalText.SendMessage("SetTextData", Critical_Damage, SendMessageOptions.RequireReceiver);
 						}
 					}
 				}
 				else
 				{
-					if ((bool)FX_HIT)
+					if (FX_HIT)
 					{
 						Object.Instantiate(FX_HIT, transform.position, transform.rotation);
 					}
@@ -119,20 +119,20 @@ public class Attack_Trigger : MonoBehaviour
 					{
 						if (!Critical_Bool)
 						{
-							GameObject gameObject4 = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[0], other.transform.position + vector2, InGameZombieManager.instance.TEXT_DAMAGE[0].transform.rotation) as GameObject;
-							gameObject4.SendMessage("SetTextData", Damage, SendMessageOptions.RequireReceiver);
+							GameObject damageText = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[0], other.transform.position + damageTextOffset, InGameZombieManager.instance.TEXT_DAMAGE[0].transform.rotation) as GameObject;
+							damageText.SendMessage("SetTextData", Damage, SendMessageOptions.RequireReceiver);
 						}
 						else
 						{
-							GameObject gameObject5 = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[4], other.transform.position + vector, InGameZombieManager.instance.TEXT_DAMAGE[0].transform.rotation) as GameObject;
-							gameObject5.SendMessage("SetTextData", Critical_Damage, SendMessageOptions.RequireReceiver);
+							GameObject criticalText = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[4], other.transform.position + criticalTextOffset, InGameZombieManager.instance.TEXT_DAMAGE[0].transform.rotation) as GameObject;
+							criticalText.SendMessage("SetTextData", Critical_Damage, SendMessageOptions.RequireReceiver);
 						}
 					}
 				}
 				// Pass projectiles keep going after a hit, so they can hit several targets.
 				if (!Pass)
 				{
-					Object.Destroy(base.gameObject);
+					Object.Destroy(gameObject);
 				}
 				return;
 			}
@@ -140,8 +140,8 @@ public class Attack_Trigger : MonoBehaviour
 			{
 				if (Explosion)
 				{
-					GameObject gameObject6 = Object.Instantiate(FX_HIT, transform.position, transform.rotation) as GameObject;
-					gameObject6.SendMessage("setdam", Damage, SendMessageOptions.RequireReceiver);
+					GameObject blast = Object.Instantiate(FX_HIT, transform.position, transform.rotation) as GameObject;
+					blast.SendMessage("setdam", Damage, SendMessageOptions.RequireReceiver);
 				}
 				else
 				{
@@ -150,7 +150,7 @@ public class Attack_Trigger : MonoBehaviour
 				}
 				if (!Pass)
 				{
-					Object.Destroy(base.gameObject);
+					Object.Destroy(gameObject);
 				}
 				return;
 			}
@@ -162,12 +162,12 @@ public class Attack_Trigger : MonoBehaviour
 				Object.Instantiate(EffectManager_GamePlay.instance.EffectObject_3_Blood[2], transform.position, transform.rotation);
 				if (Explosion)
 				{
-					GameObject gameObject7 = Object.Instantiate(FX_HIT, transform.position, transform.rotation) as GameObject;
-					gameObject7.SendMessage("setdam", Damage, SendMessageOptions.RequireReceiver);
+					GameObject blast = Object.Instantiate(FX_HIT, transform.position, transform.rotation) as GameObject;
+					blast.SendMessage("setdam", Damage, SendMessageOptions.RequireReceiver);
 				}
 				if (!Pass)
 				{
-					Object.Destroy(base.gameObject);
+					Object.Destroy(gameObject);
 				}
 			}
 			return;
@@ -177,57 +177,57 @@ public class Attack_Trigger : MonoBehaviour
 		{
 			if (other.tag == "ZOMBIE" || other.tag == "HUMAN")
 			{
-				if ((bool)FX_HIT)
+				if (FX_HIT)
 				{
 					Object.Instantiate(FX_HIT, transform.position, transform.rotation);
 				}
 				if (!Pass)
 				{
-					Object.Destroy(base.gameObject);
+					Object.Destroy(gameObject);
 				}
 			}
 		}
 		else if (other.tag == "SHIELD")
 		{
 			Object.Instantiate(EffectManager_GamePlay.instance.EffectObject_[0], transform.position, transform.rotation);
-			Object.Destroy(base.gameObject);
+			Object.Destroy(gameObject);
 		}
 		else if (other.tag == "OBSTACLE")
 		{
 			other.gameObject.SendMessage("GetDamage", Damage, SendMessageOptions.DontRequireReceiver);
 			Object.Instantiate(EffectManager_GamePlay.instance.EffectObject_[0], transform.position, transform.rotation);
-			Object.Destroy(base.gameObject);
+			Object.Destroy(gameObject);
 		}
 		else if (other.tag == "ZOMBIE")
 		{
 			if (Explosion)
 			{
-				GameObject gameObject8 = Object.Instantiate(FX_HIT, transform.position, transform.rotation) as GameObject;
-				gameObject8.SendMessage("setdam", Damage, SendMessageOptions.RequireReceiver);
+				GameObject blast = Object.Instantiate(FX_HIT, transform.position, transform.rotation) as GameObject;
+				blast.SendMessage("setdam", Damage, SendMessageOptions.RequireReceiver);
 				// "texton2" controls the "ZOMBIE"-side damage text on its own, separate from
 				// "texton1".
 				if (PlayerPrefs.GetInt("texton2") == 0)
 				{
-					GameObject gameObject9 = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[1], other.transform.position + vector2, InGameZombieManager.instance.TEXT_DAMAGE[1].transform.rotation) as GameObject;
-					gameObject9.SendMessage("SetTextData", Damage, SendMessageOptions.RequireReceiver);
+					GameObject damageText = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[1], other.transform.position + damageTextOffset, InGameZombieManager.instance.TEXT_DAMAGE[1].transform.rotation) as GameObject;
+					damageText.SendMessage("SetTextData", Damage, SendMessageOptions.RequireReceiver);
 				}
 			}
 			else
 			{
-				if ((bool)FX_HIT)
+				if (FX_HIT)
 				{
 					Object.Instantiate(FX_HIT, transform.position, transform.rotation);
 				}
 				other.gameObject.SendMessage("GetDamage", Damage, SendMessageOptions.DontRequireReceiver);
 				if (PlayerPrefs.GetInt("texton2") == 0)
 				{
-					GameObject gameObject10 = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[1], other.transform.position + vector2, InGameZombieManager.instance.TEXT_DAMAGE[1].transform.rotation) as GameObject;
-					gameObject10.SendMessage("SetTextData", Damage, SendMessageOptions.RequireReceiver);
+					GameObject damageText = Object.Instantiate(InGameZombieManager.instance.TEXT_DAMAGE[1], other.transform.position + damageTextOffset, InGameZombieManager.instance.TEXT_DAMAGE[1].transform.rotation) as GameObject;
+					damageText.SendMessage("SetTextData", Damage, SendMessageOptions.RequireReceiver);
 				}
 			}
 			if (!Pass)
 			{
-				Object.Destroy(base.gameObject);
+				Object.Destroy(gameObject);
 			}
 		}
 	}
