@@ -29,7 +29,7 @@ public class Bomb_Idle_Trigger : MonoBehaviour
 		// Damage is multiplied, not added: 5 × Plus_Damage 10 gives 50. FX_HIT must implement
 		// setdam.
 		ob_bomb_.SendMessage("setdam", Damage * Plus_Damage, SendMessageOptions.RequireReceiver);
-		Object.Destroy(base.gameObject);
+		Object.Destroy(gameObject);
 	}
 
 	public void setdam(int getdam_int_)
