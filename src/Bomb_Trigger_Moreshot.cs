@@ -26,8 +26,8 @@ public class Bomb_Trigger_Moreshot : MonoBehaviour
 		{
 			Quaternion rotation = default(Quaternion);
 			rotation.eulerAngles = new Vector3(0f, 0f, Random.Range(0, 360));
-			GameObject gameObject = Object.Instantiate(OB_BIM, transform.position, rotation) as GameObject;
-			gameObject.SendMessage("setdam", Damage, SendMessageOptions.DontRequireReceiver);
+			GameObject shot = Object.Instantiate(OB_BIM, transform.position, rotation) as GameObject;
+			shot.SendMessage("setdam", Damage, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }
