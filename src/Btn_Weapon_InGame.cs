@@ -100,7 +100,7 @@ public class Btn_Weapon_InGame : MonoBehaviour
 	{
 		if (mStarted)
 		{
-			OnHover(UICamera.IsHighlighted(base.gameObject));
+			OnHover(UICamera.IsHighlighted(gameObject));
 		}
 		if (ActiveFirst)
 		{
@@ -110,7 +110,7 @@ public class Btn_Weapon_InGame : MonoBehaviour
 
 	private void OnHover(bool isOver)
 	{
-		if (base.enabled && (isOver && trigger == Trigger.OnMouseOver || !isOver && trigger == Trigger.OnMouseOut))
+		if (enabled && (isOver && trigger == Trigger.OnMouseOver || !isOver && trigger == Trigger.OnMouseOut))
 		{
 			Send();
 		}
@@ -118,7 +118,7 @@ public class Btn_Weapon_InGame : MonoBehaviour
 
 	private void OnPress(bool isPressed)
 	{
-		if (base.enabled && (isPressed && trigger == Trigger.OnPress || !isPressed && trigger == Trigger.OnRelease))
+		if (enabled && (isPressed && trigger == Trigger.OnPress || !isPressed && trigger == Trigger.OnRelease))
 		{
 			Send();
 		}
@@ -128,7 +128,7 @@ public class Btn_Weapon_InGame : MonoBehaviour
 	{
 		// With a mouse or touch, selecting does nothing. Only a controller turns selection into a
 		// hover, and deselecting always counts as hover-out.
-		if (base.enabled && (!isSelected || UICamera.currentScheme == UICamera.ControlScheme.Controller))
+		if (enabled && (!isSelected || UICamera.currentScheme == UICamera.ControlScheme.Controller))
 		{
 			OnHover(isSelected);
 		}
@@ -136,7 +136,7 @@ public class Btn_Weapon_InGame : MonoBehaviour
 
 	private void OnClick()
 	{
-		if (base.enabled && trigger == Trigger.OnClick)
+		if (enabled && trigger == Trigger.OnClick)
 		{
 			Send();
 		}
@@ -144,7 +144,7 @@ public class Btn_Weapon_InGame : MonoBehaviour
 
 	private void OnDoubleClick()
 	{
-		if (base.enabled && trigger == Trigger.OnDoubleClick)
+		if (enabled && trigger == Trigger.OnDoubleClick)
 		{
 			Send();
 		}
@@ -160,7 +160,7 @@ public class Btn_Weapon_InGame : MonoBehaviour
 		{
 			// An unset target falls back to this object, and the fallback is stored for later
 			// calls.
-			target = base.gameObject;
+			target = gameObject;
 		}
 		if (includeChildren)
 		{
@@ -168,12 +168,12 @@ public class Btn_Weapon_InGame : MonoBehaviour
 			int i = 0;
 			for (int count = componentsInChildren.Length; i < count; i++)
 			{
-				Transform transform = componentsInChildren[i];
+				Transform child = componentsInChildren[i];
 				if (ActiveThis)
 				{
 					// The button index num is the message argument, so receivers can tell which
 					// button sent it.
-					transform.gameObject.SendMessage(functionName, num, SendMessageOptions.DontRequireReceiver);
+					child.gameObject.SendMessage(functionName, num, SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}
