@@ -54,7 +54,7 @@ public class Btn_Zombie_InGame : MonoBehaviour
 			ActiveThis = false;
 			UI_ACTIVE.SetActive(false);
 			UI_DEACTIVE.SetActive(true);
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 			return;
 		}
 		ActiveThis = true;
@@ -96,7 +96,7 @@ public class Btn_Zombie_InGame : MonoBehaviour
 	{
 		if (mStarted)
 		{
-			OnHover(UICamera.IsHighlighted(base.gameObject));
+			OnHover(UICamera.IsHighlighted(gameObject));
 		}
 		if (ActiveFirst)
 		{
@@ -106,7 +106,7 @@ public class Btn_Zombie_InGame : MonoBehaviour
 
 	private void OnHover(bool isOver)
 	{
-		if (base.enabled && (isOver && trigger == Trigger.OnMouseOver || !isOver && trigger == Trigger.OnMouseOut))
+		if (enabled && (isOver && trigger == Trigger.OnMouseOver || !isOver && trigger == Trigger.OnMouseOut))
 		{
 			Send();
 		}
@@ -114,7 +114,7 @@ public class Btn_Zombie_InGame : MonoBehaviour
 
 	private void OnPress(bool isPressed)
 	{
-		if (base.enabled && (isPressed && trigger == Trigger.OnPress || !isPressed && trigger == Trigger.OnRelease))
+		if (enabled && (isPressed && trigger == Trigger.OnPress || !isPressed && trigger == Trigger.OnRelease))
 		{
 			Send();
 		}
@@ -124,7 +124,7 @@ public class Btn_Zombie_InGame : MonoBehaviour
 	{
 		// Only a controller turns selection into a hover. Deselecting is always passed on as
 		// hover-out.
-		if (base.enabled && (!isSelected || UICamera.currentScheme == UICamera.ControlScheme.Controller))
+		if (enabled && (!isSelected || UICamera.currentScheme == UICamera.ControlScheme.Controller))
 		{
 			OnHover(isSelected);
 		}
@@ -132,7 +132,7 @@ public class Btn_Zombie_InGame : MonoBehaviour
 
 	private void OnClick()
 	{
-		if (base.enabled && trigger == Trigger.OnClick)
+		if (enabled && trigger == Trigger.OnClick)
 		{
 			Send();
 		}
@@ -140,7 +140,7 @@ public class Btn_Zombie_InGame : MonoBehaviour
 
 	private void OnDoubleClick()
 	{
-		if (base.enabled && trigger == Trigger.OnDoubleClick)
+		if (enabled && trigger == Trigger.OnDoubleClick)
 		{
 			Send();
 		}
@@ -154,7 +154,7 @@ public class Btn_Zombie_InGame : MonoBehaviour
 		}
 		if (target == null)
 		{
-			target = base.gameObject;
+			target = gameObject;
 		}
 		if (includeChildren)
 		{
@@ -162,12 +162,12 @@ public class Btn_Zombie_InGame : MonoBehaviour
 			int i = 0;
 			for (int count = componentsInChildren.Length; i < count; i++)
 			{
-				Transform transform = componentsInChildren[i];
+				Transform child = componentsInChildren[i];
 				if (ActiveThis)
 				{
 					// Every child Transform gets the message, including the target itself, since
 					// GetComponentsInChildren includes the root.
-					transform.gameObject.SendMessage(functionName, num, SendMessageOptions.DontRequireReceiver);
+					child.gameObject.SendMessage(functionName, num, SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}
