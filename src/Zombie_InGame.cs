@@ -77,24 +77,24 @@ public class Zombie_InGame : MonoBehaviour
 		int num_plus = Singleton<DataManager>.Instance.gameData.zombie_plus [index_this];
 
 		// add for Passive
-		int getnum = DataBaseScript.instance.Get_Plus_Ability_Number (index_this);
-		// Each passive tier unlocks cumulatively, so getnum 8 fills slots 0 to 7 and slots 8 and 9
+		int passiveCount = DataBaseScript.instance.Get_Plus_Ability_Number (index_this);
+		// Each passive tier unlocks cumulatively, so passiveCount 8 fills slots 0 to 7 and slots 8 and 9
 		// stay 0.
-		if(getnum >=1)
+		if(passiveCount >=1)
 		{plus_passive[0] = 100;}
-		if(getnum >=2)
+		if(passiveCount >=2)
 		{plus_passive[1] = 20;}
-		if(getnum >=3)
+		if(passiveCount >=3)
 		{plus_passive[2] = 20;}// range
-		if(getnum >=4)
+		if(passiveCount >=4)
 		{plus_passive[3] = 30;}
-		if(getnum >=5)
+		if(passiveCount >=5)
 		{plus_passive[4] = 30;}
-		if(getnum >=6)
+		if(passiveCount >=6)
 		{plus_passive[5] = 50;}
-		if(getnum >=7)
+		if(passiveCount >=7)
 		{plus_passive[6] = 10;}// dodge
-		if(getnum >=8)
+		if(passiveCount >=8)
 		{plus_passive[7] = 70;}
 
 
@@ -553,9 +553,9 @@ public class Zombie_InGame : MonoBehaviour
 		State = 0;
 
 		// The effect is parented to the unit so it follows the unit and is destroyed with it.
-		GameObject ob_asd = Instantiate(EffectManager_GamePlay.instance.EffectObject_2[0], transform.position, transform.rotation) as GameObject;
+		GameObject resetEffect = Instantiate(EffectManager_GamePlay.instance.EffectObject_2[0], transform.position, transform.rotation) as GameObject;
 
-		ob_asd.transform.SetParent(transform);
+		resetEffect.transform.SetParent(transform);
 
 	}
 
