@@ -28,14 +28,14 @@ public class UI_TEXT_Ingame : MonoBehaviour
 
 		// Maps a world position to the same screen spot under the NGUI camera, through viewport
 		// coordinates.
-		Vector3 POS_UI1 = EffectManager_GamePlay.instance.Worldcam.WorldToViewportPoint(Pos);
-		transform.position = EffectManager_GamePlay.instance.UIcam.ViewportToWorldPoint(POS_UI1);
+		Vector3 viewportPoint = EffectManager_GamePlay.instance.Worldcam.WorldToViewportPoint(Pos);
+		transform.position = EffectManager_GamePlay.instance.UIcam.ViewportToWorldPoint(viewportPoint);
 
-		PosThis = EffectManager_GamePlay.instance.UIcam.ViewportToWorldPoint(POS_UI1);
+		PosThis = EffectManager_GamePlay.instance.UIcam.ViewportToWorldPoint(viewportPoint);
 
 		StartCoroutine("WaitFrame");
 
-		Debug.Log ("position_ui : " + POS_UI1);
+		Debug.Log ("position_ui : " + viewportPoint);
 	}
 
 	IEnumerator  WaitFrame()
