@@ -19,10 +19,10 @@ public class NGUI_PTES : MonoBehaviour
 	void Update()
 	{
 		
-		Vector3 POS_UI1 = Worldcam.WorldToViewportPoint(OB_OBB.transform.position);
-		transform.position = UIcam.ViewportToWorldPoint(POS_UI1);
+		Vector3 viewportPoint = Worldcam.WorldToViewportPoint(OB_OBB.transform.position);
+		transform.position = UIcam.ViewportToWorldPoint(viewportPoint);
 		Debug.Log ("position 3d: " + OB_OBB.transform.position);
-		Debug.Log ("position ui: " + POS_UI1);
+		Debug.Log ("position ui: " + viewportPoint);
 		
 		
 		
