@@ -49,9 +49,9 @@ public class Buff_SideBtn_Manager : MonoBehaviour
 		}
 		if (stone_ == 0)
 		{
-			int countBefore = Game_Script_GZ.instance.NowHaveZombie[1];
+			int before_ = Game_Script_GZ.instance.NowHaveZombie[1];
 			Game_Script_GZ.instance.MakeZombie_NoCost();
-			if (Game_Script_GZ.instance.NowHaveZombie[1] == countBefore)
+			if (Game_Script_GZ.instance.NowHaveZombie[1] == before_)
 			{
 				return;
 			}

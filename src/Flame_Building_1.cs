@@ -83,87 +83,87 @@ public class Flame_Building_1 : MonoBehaviour {
 		s_Lv.text = "Lv." + Singleton<DataManager>.Instance.gameData.building_lv[Numb];
 
 		//수치 특수문자 설정
-		string valuePrefix = string.Empty;
-		string valueSuffix = string.Empty;
+		string prefix_ = string.Empty;
+		string suffix_ = string.Empty;
 		
 		// Buildings 15 to 18 show a "-" sign, 0 to 14 a "+"; other numbers get neither sign nor
 		// "%".
 		switch (Numb) {
 		case 0:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 1:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 2:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 3:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 4:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 5:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 6:  
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 7:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 8:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 9:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 10:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 11:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 12:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 13:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 14:
-			valuePrefix = "+";
-			valueSuffix = "%";
+			prefix_ = "+";
+			suffix_ = "%";
 			break;
 		case 15:
-			valuePrefix = "-";
-			valueSuffix = "%";
+			prefix_ = "-";
+			suffix_ = "%";
 			break;
 		case 16:
-			valuePrefix = "-";
-			valueSuffix = "%";
+			prefix_ = "-";
+			suffix_ = "%";
 			break;
 		case 17:
-			valuePrefix = "-";
-			valueSuffix = "%";
+			prefix_ = "-";
+			suffix_ = "%";
 			break;
 		case 18:
-			valuePrefix = "-";
-			valueSuffix = "%";
+			prefix_ = "-";
+			suffix_ = "%";
 			break;
 		}
 		
@@ -192,7 +192,7 @@ public class Flame_Building_1 : MonoBehaviour {
 			UI_BUILD.SetActive(true);
 			UI_MAX.SetActive(false);
 
-			s_infor.text = string.Empty + valuePrefix + DataBaseScript.instance.GetData_Building_Data(Numb) + valueSuffix + " -> [99ff00]" + valuePrefix + DataBaseScript.instance.GetData_Building_Data_Next(Numb) + valueSuffix + "[-]";
+			s_infor.text = string.Empty + prefix_ + DataBaseScript.instance.GetData_Building_Data(Numb) + suffix_ + " -> [99ff00]" + prefix_ + DataBaseScript.instance.GetData_Building_Data_Next(Numb) + suffix_ + "[-]";
 		}
 		else {
 			
@@ -201,7 +201,7 @@ public class Flame_Building_1 : MonoBehaviour {
 			UI_MAX.SetActive(true);
 			
 			// At max level only the current value is shown, in orange, with the level also tinted.
-			s_infor.text = "[FF9933]" + valuePrefix + DataBaseScript.instance.GetData_Building_Data(Numb) + valueSuffix + "[-]";
+			s_infor.text = "[FF9933]" + prefix_ + DataBaseScript.instance.GetData_Building_Data(Numb) + suffix_ + "[-]";
 
 			//레벨
 			s_Lv.text = "[FF9933]Lv." + Singleton<DataManager>.Instance.gameData.building_lv[Numb];

@@ -71,59 +71,59 @@ public class Flame_Lab_Lab : MonoBehaviour {
 		s_Lv.text = "Lv." + Singleton<DataManager>.Instance.gameData.lab_lv[Numb];
 		
 		//수치 특수문자 설정
-		string valuePrefix = string.Empty;
-		string valueSuffix = string.Empty;
+		string prefix_ = string.Empty;
+		string suffix_ = string.Empty;
 		
 		// Lab 5 and numbers above 12 get no prefix or suffix; 2 appends language entry 250 after a
 		// space.
 		switch (Numb) {
 		case 0:
-			valuePrefix = string.Empty;
-			valueSuffix = string.Empty;
+			prefix_ = string.Empty;
+			suffix_ = string.Empty;
 			break;
 		case 1:
-			valuePrefix = string.Empty;
-			valueSuffix = string.Empty;
+			prefix_ = string.Empty;
+			suffix_ = string.Empty;
 			break;
 		case 2:
-			valuePrefix = string.Empty;
-			valueSuffix = " " + DataTableManager.Instance.GetLanguageData(250);
+			prefix_ = string.Empty;
+			suffix_ = " " + DataTableManager.Instance.GetLanguageData(250);
 			break;
 		case 3:
-			valuePrefix = "+";
-			valueSuffix = string.Empty;
+			prefix_ = "+";
+			suffix_ = string.Empty;
 			break;
 		case 4:
-			valuePrefix = string.Empty;
-			valueSuffix = string.Empty;
+			prefix_ = string.Empty;
+			suffix_ = string.Empty;
 			break;
 		case 6:
-			valuePrefix = string.Empty;
-			valueSuffix = "%";
+			prefix_ = string.Empty;
+			suffix_ = "%";
 			break;
 		case 7:
-			valuePrefix = string.Empty;
-			valueSuffix = "%";
+			prefix_ = string.Empty;
+			suffix_ = "%";
 			break;
 		case 8:
-			valuePrefix = string.Empty;
-			valueSuffix = "%";
+			prefix_ = string.Empty;
+			suffix_ = "%";
 			break;
 		case 9:
-			valuePrefix = string.Empty;
-			valueSuffix = "%";
+			prefix_ = string.Empty;
+			suffix_ = "%";
 			break;
 		case 10:
-			valuePrefix = string.Empty;
-			valueSuffix = "%";
+			prefix_ = string.Empty;
+			suffix_ = "%";
 			break;
 		case 11:
-			valuePrefix = string.Empty;
-			valueSuffix = "%";
+			prefix_ = string.Empty;
+			suffix_ = "%";
 			break;
 		case 12:
-			valuePrefix = string.Empty;
-			valueSuffix = "%";
+			prefix_ = string.Empty;
+			suffix_ = "%";
 			break;
 		}
 		
@@ -141,7 +141,7 @@ public class Flame_Lab_Lab : MonoBehaviour {
 			UI_BUILD.SetActive(true);
 			UI_MAX.SetActive(false);
 			
-			s_infor.text = string.Empty + valuePrefix + DataBaseScript.instance.GetData_Lab_Data(Numb) + valueSuffix + " -> [99ff00]" + valuePrefix + DataBaseScript.instance.GetData_Lab_Data_Next(Numb) + valueSuffix + "[-]";
+			s_infor.text = string.Empty + prefix_ + DataBaseScript.instance.GetData_Lab_Data(Numb) + suffix_ + " -> [99ff00]" + prefix_ + DataBaseScript.instance.GetData_Lab_Data_Next(Numb) + suffix_ + "[-]";
 		}
 		else {
 			
@@ -150,7 +150,7 @@ public class Flame_Lab_Lab : MonoBehaviour {
 			UI_MAX.SetActive(true);
 			
 			// At max only the current value is shown, in green.
-			s_infor.text = "[99ff00]" + valuePrefix + DataBaseScript.instance.GetData_Lab_Data(Numb) + valueSuffix + "[-]";
+			s_infor.text = "[99ff00]" + prefix_ + DataBaseScript.instance.GetData_Lab_Data(Numb) + suffix_ + "[-]";
 		}
 	}
 }

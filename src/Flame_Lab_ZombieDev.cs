@@ -74,8 +74,8 @@ public class Flame_Lab_ZombieDev : MonoBehaviour {
 		s_Lv.text = "Lv." + Singleton<DataManager>.Instance.gameData.lab_lv[Numb];
 		
 		//수치 특수문자 설정
-		string valuePrefix = string.Empty;
-		string valueSuffix = "%";
+		string prefix_ = string.Empty;
+		string suffix_ = "%";
 		
 		//업그레이드 비용 변경
 		Price_This = DataBaseScript.instance.GetPrice_Upgrade_Lab_Zomdevup(Numb);
@@ -107,7 +107,7 @@ public class Flame_Lab_ZombieDev : MonoBehaviour {
 				UI_BUILD.SetActive(true);
 				UI_MAX.SetActive(false);
 				UI_LOCK.SetActive(false);
-				s_infor.text = string.Empty + valuePrefix + DataBaseScript.instance.GetData_Lab_Data(Numb) + valueSuffix + " -> [99ff00]" + valuePrefix + DataBaseScript.instance.GetData_Lab_Data_Next(Numb) + valueSuffix + "[-]";
+				s_infor.text = string.Empty + prefix_ + DataBaseScript.instance.GetData_Lab_Data(Numb) + suffix_ + " -> [99ff00]" + prefix_ + DataBaseScript.instance.GetData_Lab_Data_Next(Numb) + suffix_ + "[-]";
 			}
 			else {
 				
@@ -116,7 +116,7 @@ public class Flame_Lab_ZombieDev : MonoBehaviour {
 				UI_MAX.SetActive(true);
 				UI_LOCK.SetActive(false);
 				
-				s_infor.text = "[99ff00]" + valuePrefix + DataBaseScript.instance.GetData_Lab_Data(Numb) + valueSuffix + "[-]";
+				s_infor.text = "[99ff00]" + prefix_ + DataBaseScript.instance.GetData_Lab_Data(Numb) + suffix_ + "[-]";
 			}
 		}
 		else
@@ -128,7 +128,7 @@ public class Flame_Lab_ZombieDev : MonoBehaviour {
 			
 			Label_LockLv.text = "Lv." + check[1];
 			
-			s_infor.text = string.Empty + valuePrefix + DataBaseScript.instance.GetData_Lab_Data(Numb) + valueSuffix + " -> [99ff00]" + valuePrefix + DataBaseScript.instance.GetData_Lab_Data_Next(Numb) + valueSuffix + "[-]";
+			s_infor.text = string.Empty + prefix_ + DataBaseScript.instance.GetData_Lab_Data(Numb) + suffix_ + " -> [99ff00]" + prefix_ + DataBaseScript.instance.GetData_Lab_Data_Next(Numb) + suffix_ + "[-]";
 		}
 	}
 }

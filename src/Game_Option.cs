@@ -202,10 +202,10 @@ public class Game_Option : MonoBehaviour
 		}
 	}
 	
-	void BTN_LANGUAGE(int language)
+	void BTN_LANGUAGE(int language_)
 	{
 		EffectManager.instance.AudioPlay(0);
-		PlayerPrefs.SetInt("Language", language);
+		PlayerPrefs.SetInt("Language", language_);
 		Application.LoadLevel("GamePlay");
 	}
 	

@@ -19,10 +19,10 @@ public class NGUI_PTES : MonoBehaviour
 	void Update()
 	{
 		
-		Vector3 viewportPoint = Worldcam.WorldToViewportPoint(OB_OBB.transform.position);
-		transform.position = UIcam.ViewportToWorldPoint(viewportPoint);
+		Vector3 viewport_pos = Worldcam.WorldToViewportPoint(OB_OBB.transform.position);
+		transform.position = UIcam.ViewportToWorldPoint(viewport_pos);
 		Debug.Log ("position 3d: " + OB_OBB.transform.position);
-		Debug.Log ("position ui: " + viewportPoint);
+		Debug.Log ("position ui: " + viewport_pos);
 		
 		
 		

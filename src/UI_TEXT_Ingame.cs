@@ -28,14 +28,14 @@ public class UI_TEXT_Ingame : MonoBehaviour
 
 		// Maps a world position to the same screen spot under the NGUI camera, through viewport
 		// coordinates.
-		Vector3 viewportPoint = EffectManager_GamePlay.instance.Worldcam.WorldToViewportPoint(Pos);
-		transform.position = EffectManager_GamePlay.instance.UIcam.ViewportToWorldPoint(viewportPoint);
+		Vector3 viewport_pos = EffectManager_GamePlay.instance.Worldcam.WorldToViewportPoint(Pos);
+		transform.position = EffectManager_GamePlay.instance.UIcam.ViewportToWorldPoint(viewport_pos);
 
-		PosThis = EffectManager_GamePlay.instance.UIcam.ViewportToWorldPoint(viewportPoint);
+		PosThis = EffectManager_GamePlay.instance.UIcam.ViewportToWorldPoint(viewport_pos);
 
 		StartCoroutine("WaitFrame");
 
-		Debug.Log ("position_ui : " + viewportPoint);
+		Debug.Log ("position_ui : " + viewport_pos);
 	}
 
 	IEnumerator  WaitFrame()

@@ -77,24 +77,24 @@ public class Zombie_InGame : MonoBehaviour
 		int num_plus = Singleton<DataManager>.Instance.gameData.zombie_plus [index_this];
 
 		// add for Passive
-		int passiveCount = DataBaseScript.instance.Get_Plus_Ability_Number (index_this);
-		// Each passive tier unlocks cumulatively, so passiveCount 8 fills slots 0 to 7 and slots 8 and 9
+		int passive_count = DataBaseScript.instance.Get_Plus_Ability_Number (index_this);
+		// Each passive tier unlocks cumulatively, so passive_count 8 fills slots 0 to 7 and slots 8 and 9
 		// stay 0.
-		if(passiveCount >=1)
+		if(passive_count >=1)
 		{plus_passive[0] = 100;}
-		if(passiveCount >=2)
+		if(passive_count >=2)
 		{plus_passive[1] = 20;}
-		if(passiveCount >=3)
+		if(passive_count >=3)
 		{plus_passive[2] = 20;}// range
-		if(passiveCount >=4)
+		if(passive_count >=4)
 		{plus_passive[3] = 30;}
-		if(passiveCount >=5)
+		if(passive_count >=5)
 		{plus_passive[4] = 30;}
-		if(passiveCount >=6)
+		if(passive_count >=6)
 		{plus_passive[5] = 50;}
-		if(passiveCount >=7)
+		if(passive_count >=7)
 		{plus_passive[6] = 10;}// dodge
-		if(passiveCount >=8)
+		if(passive_count >=8)
 		{plus_passive[7] = 70;}
 
 
@@ -553,9 +553,9 @@ public class Zombie_InGame : MonoBehaviour
 		State = 0;
 
 		// The effect is parented to the unit so it follows the unit and is destroyed with it.
-		GameObject resetEffect = Instantiate(EffectManager_GamePlay.instance.EffectObject_2[0], transform.position, transform.rotation) as GameObject;
+		GameObject reset_effect = Instantiate(EffectManager_GamePlay.instance.EffectObject_2[0], transform.position, transform.rotation) as GameObject;
 
-		resetEffect.transform.SetParent(transform);
+		reset_effect.transform.SetParent(transform);
 
 	}
 

@@ -41,8 +41,8 @@ public class Zombie_Script : MonoBehaviour {
 	//체력바 보여주기
 	void SetHpBar (){
 		HPBAR_ACTIVE.SetActive(true);
-		float hpRatio = (float)Hp/(float)Hp_Max;
-		Hp_Bar.transform.localScale = new Vector3(hpRatio , 1, 1);
+		float hp_ratio = (float)Hp/(float)Hp_Max;
+		Hp_Bar.transform.localScale = new Vector3(hp_ratio , 1, 1);
 	}
 	IEnumerator WaitHpbarSet (){
 		
@@ -123,9 +123,9 @@ public class Zombie_Script : MonoBehaviour {
 	
 	void HitZombie (int getdam_){
 		
-		Vector3 textOffset = new Vector3 (0, 0.25f ,0f);
-		GameObject damageText = Instantiate (EffectManager_Game.instance.UI_TEXT_NUMBER[0] ,transform.position + textOffset, transform.rotation  )as GameObject; 
-		damageText.SendMessage ("SetTextData" ,getdam_ ,SendMessageOptions .DontRequireReceiver  );
+		Vector3 text_offset = new Vector3 (0, 0.25f ,0f);
+		GameObject damage_text = Instantiate (EffectManager_Game.instance.UI_TEXT_NUMBER[0] ,transform.position + text_offset, transform.rotation  )as GameObject; 
+		damage_text.SendMessage ("SetTextData" ,getdam_ ,SendMessageOptions .DontRequireReceiver  );
 		Instantiate(EffectManager_Game.instance.Effect_1[1] ,transform.position, transform.rotation  ); 
 		// Hp may drop below zero. Any value at or under zero kills.
 		Hp -= getdam_;
@@ -152,9 +152,9 @@ public class Zombie_Script : MonoBehaviour {
 	//알일 경우에는 쩅했을때의 이미지가 다름
 	void SetHPforSprite (){
 		if(ThisEgg){
-			float hpRatio = (float) Hp / (float) Hp_Max;
+			float hp_ratio = (float) Hp / (float) Hp_Max;
 			// Exactly half still shows the first egg sprite, e.g. 5 of 10.
-			if( hpRatio >= 0.5f){
+			if( hp_ratio >= 0.5f){
 				OB_EGG [0] .SetActive (true);
 				OB_EGG [1] .SetActive (false);
 			}else {
@@ -172,11 +172,11 @@ public class Zombie_Script : MonoBehaviour {
 			Game_Script_GZ.instance.HumanNum -= HunmanNum;
 			Game_Script_GZ.instance.NowHaveZombie [ThisNum]--;
 			Instantiate(EffectManager_Game.instance.Effect_1[0] ,transform.position, transform.rotation  ); 
-			GameObject foodDrop = Instantiate(EffectManager_Game.instance.Food_Ob[0] ,transform.position, transform.rotation  ) as GameObject ;
+			GameObject food_drop = Instantiate(EffectManager_Game.instance.Food_Ob[0] ,transform.position, transform.rotation  ) as GameObject ;
 			// RequireReceiver makes Unity log an error if the food prefab lacks SETFOODNUM.
-			foodDrop.SendMessage ("SETFOODNUM",Food ,SendMessageOptions .RequireReceiver  );
+			food_drop.SendMessage ("SETFOODNUM",Food ,SendMessageOptions .RequireReceiver  );
 			
-			foodDrop.transform .parent = Game_Script_GZ.instance.OB_2D_ALL.transform ;
+			food_drop.transform .parent = Game_Script_GZ.instance.OB_2D_ALL.transform ;
 			
 			EffectSound_Game2.instance.AudioPlay (0);
 			if(ThisEgg){
@@ -192,10 +192,10 @@ public class Zombie_Script : MonoBehaviour {
 			Game_Script_GZ.instance.HumanNum -= HunmanNum;
 			Game_Script_GZ.instance.NowHaveZombie [ThisNum]--;
 			Instantiate(EffectManager_Game.instance.Effect_1[0] ,transform.position, transform.rotation  ); 
-			GameObject foodDrop = Instantiate(EffectManager_Game.instance.Food_Ob[0] ,transform.position, transform.rotation  ) as GameObject ;
-			foodDrop.SendMessage ("SETFOODNUM",Food ,SendMessageOptions .RequireReceiver  );
+			GameObject food_drop = Instantiate(EffectManager_Game.instance.Food_Ob[0] ,transform.position, transform.rotation  ) as GameObject ;
+			food_drop.SendMessage ("SETFOODNUM",Food ,SendMessageOptions .RequireReceiver  );
 			
-			foodDrop.transform .parent = Game_Script_GZ.instance.OB_2D_ALL.transform ;
+			food_drop.transform .parent = Game_Script_GZ.instance.OB_2D_ALL.transform ;
 			
 			if(ThisEgg){
 				Game_Script_GZ.instance.EGG_NUMB--;
